@@ -1,0 +1,61 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace torneTec.Common.ProductApis.VeosSimulationAccess.Exceptions
+{
+    /// <summary>
+    /// Represents an exception that indicates that the current simulation is terminated.
+    /// </summary>
+    /// <remarks>
+    /// When VEOS access detects the exception, the current VEOS access instance is marked as disconnected.
+    /// </remarks>
+    [Serializable]
+    public class SimulationTerminatedException : VeosAccessException
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SimulationTerminatedException"/> class.
+        /// </summary>
+        public SimulationTerminatedException()
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SimulationTerminatedException"/> class with a specified error message.
+        /// </summary>
+        /// <param name="message">
+        /// The message that descibes the error.
+        /// </param>
+        public SimulationTerminatedException(string message)
+            : base(message)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SimulationTerminatedException"/> class with a specified error message and a reference to the inner exception that is the cause of this exception.
+        /// </summary>
+        /// <param name="message">
+        /// The error message that explains the reason for the exception.
+        /// </param>
+        /// <param name="innerException">
+        /// The exception that is the cause of the current exception, or <c>null</c> if no inner exception is specified.
+        /// </param>
+        public SimulationTerminatedException(string message, Exception innerException)
+            : base(message, innerException)
+        {
+        }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="SimulationTerminatedException"/> class with serialized data.
+        /// </summary>
+        /// <param name="info">
+        /// The object that holds the serialized object data.
+        /// </param>
+        /// <param name="context">
+        /// The contextual information about the source or destination.
+        /// </param>
+        protected SimulationTerminatedException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+        }
+    }
+}
