@@ -15,6 +15,8 @@ using System.Net.Sockets;
 using System.Threading.Tasks;
 using ProtoSimulatorInfo = torneTec.Veos.Contracts.VeosConnectionService.SimulatorInfo;
 using SimulatorInfo = torneTec.Veos.Contracts.VeosKernel.SimulatorInfo;
+using File = System.IO.File;
+using Message = torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Messages.Message;
 
 namespace torneTec.Common.ProductApis.VeosSimulationAccess;
 

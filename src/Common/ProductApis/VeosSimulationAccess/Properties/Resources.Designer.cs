@@ -165,6 +165,15 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to Logging started at {0}..
+        /// </summary>
+        internal static string LoggingStarted {
+            get {
+                return ResourceManager.GetString("LoggingStarted", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to vePSim.
         /// </summary>
         internal static string ModuleNameSimulationService {
@@ -296,6 +305,15 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Properties {
         internal static string TimeoutReached {
             get {
                 return ResourceManager.GetString("TimeoutReached", resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        ///   Looks up a localized string similar to the XML schema of the VeosKernelConfiguration file.
+        /// </summary>
+        internal static string VeosKernelConfiguration {
+            get {
+                return ResourceManager.GetString("VeosKernelConfiguration", resourceCulture);
             }
         }
     }

@@ -11,7 +11,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Simulation
 
     using Internal.Helpers;
 
-    using VeosKernel = Contracts.VeosKernel;
+    using VeosKernel = torneTec.Veos.Contracts.VeosKernel;
 
     /// <summary>
     /// Response message, which informs about starting/stopping an <see cref="IApplicationProcess" /> inside a virtual ECU.

@@ -99,6 +99,11 @@ public interface ISimulation
     ISimulationSettings SimulationSettings { get; }
 
     /// <summary>
+    /// Gets the executable application that is currently loaded, or <c>null</c> when none is loaded.
+    /// </summary>
+    IExecutableApplication? ExecutableApplication { get; }
+
+    /// <summary>
     /// Gets a value indicating whether the OSA file is loaded.
     /// </summary>
     /// <param name="osaFilePath">The path of the OSA file.</param>

@@ -25,6 +25,11 @@ public interface ISimulationSettings
     SimulationTime CurrentTime { get; }
 
     /// <summary>
+    /// Gets the simulation state last reported by the VEOS Simulator.
+    /// </summary>
+    SimulationState CurrentState { get; }
+
+    /// <summary>
     /// Gets a value indicating whether the bus logging is enabled.
     /// </summary>
     /// <value><see langword="true"/> if the bus logging is enabled, <see langword="false"/> otherwise.</value>

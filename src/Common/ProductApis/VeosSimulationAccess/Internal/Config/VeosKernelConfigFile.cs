@@ -3,7 +3,7 @@ using System.IO;
 using System.Xml;
 using System.Xml.Schema;
 using System.Xml.Serialization;
-using torneTec.Veos.Components.SimulatorKernel.Internal.Config;
+using torneTec.Veos.Simulator.Contracts.Xsd;
 
 namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Config
 {

@@ -19,6 +19,7 @@ using SimulationState = torneTec.Common.ProductApis.VeosSimulationAccess.Simulat
 using ApplicationProcessKind = torneTec.Common.ProductApis.VeosSimulationAccess.Simulation.ApplicationProcessKind;
 using Target = torneTec.Common.ProductApis.VeosSimulationAccess.Messages.Target;
 using Severity = torneTec.Common.ProductApis.VeosSimulationAccess.Messages.Severity;
+using SimulatorInfo = torneTec.Veos.Contracts.VeosKernel.SimulatorInfo;
 
 namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers;
 
@@ -112,6 +113,12 @@ internal static class Converter
         };
         return result;
     }
+
+    public static double ConvertToSeconds(long nanoseconds) => nanoseconds / 1e9;
+
+    public static string ConvertTimeInNsToString(long nanoseconds) => SimulationTimeParser.Convert(nanoseconds);
+
+    public static string ConvertToString(ApplicationProcessSetting.Types.StringList stringList) => string.Join(", ", stringList.Items);
 
     public static torneTec.Veos.Contracts.VeosConnectionService.Client Convert(this ClientData clientData)
     {

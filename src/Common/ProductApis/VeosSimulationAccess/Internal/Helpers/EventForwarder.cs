@@ -57,6 +57,12 @@ internal sealed class EventForwarder
         isForwarding = false;
     }
 
+    public static void Info(string messageText, IPAddress? ipAddress) => Utilities.SendInfoMessage(messageText, ipAddress);
+
+    public static void Error(string messageText, IPAddress? ipAddress) => Utilities.SendErrorMessage(messageText, ipAddress);
+
+    public static void Trace(string messageText, IPAddress? ipAddress) => Utilities.SendTraceMessage(messageText, ipAddress);
+
     public void SendMessage(Internal.Messages.Message? message, IPAddress? ipAddress = null)
     {
         if (message == null)

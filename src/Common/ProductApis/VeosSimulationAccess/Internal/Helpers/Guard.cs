@@ -125,7 +125,7 @@ internal static class Guard
     /// <param name="action">
     /// Client call which usually takes a single argument object and returns some result object.
     /// </param>
-    /// <param name="logEntry">
+    /// <param name="commandName">
     /// Description text of what this call is about, only used for error/trace messages.
     /// </param>
     /// <param name="callOptions">
@@ -136,20 +136,20 @@ internal static class Guard
     public static TResult GuardedCommand<TResult>(
         IPAddress ipAddress,
         Func<CallOptions, TResult> action,
-        string logEntry,
+        string commandName,
         CallOptions callOptions = default)
     {
-        LogHeader(ipAddress, logEntry);
+        LogHeader(ipAddress, commandName);
         var before = DateTime.UtcNow;
         try
         {
             var result = action.Invoke(callOptions);
-            HandleSuccess(ipAddress, logEntry, before);
+            HandleSuccess(ipAddress, commandName, before);
             return result;
         }
         catch (Exception exception)
         {
-            throw HandleException(ipAddress, logEntry, before, exception);
+            throw HandleException(ipAddress, commandName, before, exception);
         }
     }
 
@@ -175,7 +175,7 @@ internal static class Guard
     /// Call argument, typically a protobuf-generated class inheriting from
     /// <see href="https://learn.microsoft.com/en-us/dotnet/api/google.protobuf.imessage-1">IMessage&lt;T&gt;</see>.
     /// </param>
-    /// <param name="logEntry">
+    /// <param name="commandName">
     /// Description text of what this call is about, only used for error/trace messages.
     /// </param>
     /// <param name="callOptions">
@@ -187,20 +187,20 @@ internal static class Guard
         IPAddress ipAddress,
         Func<TArg, CallOptions, TResult> action,
         TArg arg,
-        string logEntry,
+        string commandName,
         CallOptions callOptions = default)
     {
-        LogHeader(ipAddress, logEntry);
+        LogHeader(ipAddress, commandName);
         var before = DateTime.UtcNow;
         try
         {
             var result = action.Invoke(arg, callOptions);
-            HandleSuccess(ipAddress, logEntry, before);
+            HandleSuccess(ipAddress, commandName, before);
             return result;
         }
         catch (Exception exception)
         {
-            throw HandleException(ipAddress, logEntry, before, exception);
+            throw HandleException(ipAddress, commandName, before, exception);
         }
     }
 

@@ -6,6 +6,7 @@ using Grpc.Core;
 using Api = torneTec.Common.ProductApis.VeosSimulationAccess;
 using Version = System.Version;
 using File = System.IO.File;
+using SimulationSettings = torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Simulation.SimulationSettings;
 
 namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers;
 

@@ -18,6 +18,10 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers;
 [SuppressMessage(null, "S4040", Justification = "Interoperability.")]
 internal static class Utilities
 {
+    public static int DefaultSimulatorPort => SharedVeosEnvironment.DefaultSimulatorPort;
+
+    public static readonly TimeSpan TimeoutForSimulatorStart = TimeSpan.FromMinutes(2);
+
     public static string ConvertForPrefix(this IPAddress ipAddress)
         => IPAddress.IsLoopback(ipAddress) ? "local" : ipAddress.ToString();
 
@@ -27,7 +31,7 @@ internal static class Utilities
     public static bool EqualsNearly(this Version version, Version other)
         => version.ToString(2).Equals(other.ToString(2));
 
-    public static string GenerateModuleName(IPAddress? ipAddress)
+    public static string GenerateModuleName(IPAddress? ipAddress = null)
         => ipAddress != null
             ? $"{Constants.ModuleName}[{ipAddress.ConvertForPrefix()}]"
             : Constants.ModuleName;
@@ -35,7 +39,7 @@ internal static class Utilities
     public static string GenerateUrl(IFile file, IPAddress ipAddress)
         => $"{file.Protocol.ToString().ToLower()}://{ipAddress}:{file.Port}{file.RelativeServerFilePath}";
 
-    public static string GetReason(Exception exception)
+    public static string GetReason(this Exception exception)
     {
         // Unwraps nested exceptions until it reaches one that can be described; an RpcException
         // wrapping a SocketException is reported by its socket error instead.

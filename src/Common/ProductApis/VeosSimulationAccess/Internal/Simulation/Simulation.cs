@@ -7,6 +7,8 @@ using torneTec.Common.ProductApis.VeosSimulationAccess.Properties;
 using torneTec.Common.ProductApis.VeosSimulationAccess.Simulation;
 using torneTec.Veos.Contracts.VeosKernel;
 using Grpc.Core;
+using File = System.IO.File;
+using SimulationState = torneTec.Common.ProductApis.VeosSimulationAccess.Simulation.SimulationState;
 
 namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Simulation;
 

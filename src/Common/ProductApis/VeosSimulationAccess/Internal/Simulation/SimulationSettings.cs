@@ -5,6 +5,7 @@ using torneTec.Veos.Contracts.VeosKernel;
 
 using KernelSimulationSetting = torneTec.Veos.Contracts.VeosKernel.SimulationSetting;
 using SimulationSetting = torneTec.Common.ProductApis.VeosSimulationAccess.Simulation.SimulationSetting;
+using SimulationState = torneTec.Common.ProductApis.VeosSimulationAccess.Simulation.SimulationState;
 
 namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Simulation;
 

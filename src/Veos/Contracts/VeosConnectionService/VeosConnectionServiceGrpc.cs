@@ -3,7 +3,7 @@
 
 using grpc = global::Grpc.Core;
 
-namespace torneTec.Veos.Contracts.VeosService {
+namespace torneTec.Veos.Contracts.VeosConnectionService {
   /// <summary>
   /// Static holder for the gRPC method descriptors, marshallers and the client and server types of
   /// one service. Client and server must agree on every name and message type declared here, or
@@ -22,24 +22,24 @@ namespace torneTec.Veos.Contracts.VeosService {
     /// Each marshaller pairs protobuf binary serialization with the matching parser. A message type
     /// and its parser must stay matched, or the receiving side fails to parse the bytes.
     /// </summary>
-    static readonly grpc::Marshaller<global::torneTec.Veos.Contracts.VeosService.GetSimulatorInfoRequest> __Marshaller_torneTec_Veos_Contracts_VeosConnectionService_GetSimulatorInfoRequest = grpc::Marshallers.Create((arg) => global::Google.Protobuf.MessageExtensions.ToByteArray(arg), global::torneTec.Veos.Contracts.VeosService.GetSimulatorInfoRequest.Parser.ParseFrom);
-    static readonly grpc::Marshaller<global::torneTec.Veos.Contracts.VeosService.GetSimulatorInfoStreamResponse> __Marshaller_torneTec_Veos_Contracts_VeosConnectionService_GetSimulatorInfoStreamResponse = grpc::Marshallers.Create((arg) => global::Google.Protobuf.MessageExtensions.ToByteArray(arg), global::torneTec.Veos.Contracts.VeosService.GetSimulatorInfoStreamResponse.Parser.ParseFrom);
-    static readonly grpc::Marshaller<global::torneTec.Veos.Contracts.VeosService.RequestSimulatorRequest> __Marshaller_torneTec_Veos_Contracts_VeosConnectionService_RequestSimulatorRequest = grpc::Marshallers.Create((arg) => global::Google.Protobuf.MessageExtensions.ToByteArray(arg), global::torneTec.Veos.Contracts.VeosService.RequestSimulatorRequest.Parser.ParseFrom);
-    static readonly grpc::Marshaller<global::torneTec.Veos.Contracts.VeosService.RequestSimulatorStreamResponse> __Marshaller_torneTec_Veos_Contracts_VeosConnectionService_RequestSimulatorStreamResponse = grpc::Marshallers.Create((arg) => global::Google.Protobuf.MessageExtensions.ToByteArray(arg), global::torneTec.Veos.Contracts.VeosService.RequestSimulatorStreamResponse.Parser.ParseFrom);
-    static readonly grpc::Marshaller<global::torneTec.Veos.Contracts.VeosService.ShutdownSimulatorRequest> __Marshaller_torneTec_Veos_Contracts_VeosConnectionService_ShutdownSimulatorRequest = grpc::Marshallers.Create((arg) => global::Google.Protobuf.MessageExtensions.ToByteArray(arg), global::torneTec.Veos.Contracts.VeosService.ShutdownSimulatorRequest.Parser.ParseFrom);
-    static readonly grpc::Marshaller<global::torneTec.Veos.Contracts.VeosService.ShutdownSimulatorStreamResponse> __Marshaller_torneTec_Veos_Contracts_VeosConnectionService_ShutdownSimulatorStreamResponse = grpc::Marshallers.Create((arg) => global::Google.Protobuf.MessageExtensions.ToByteArray(arg), global::torneTec.Veos.Contracts.VeosService.ShutdownSimulatorStreamResponse.Parser.ParseFrom);
+    static readonly grpc::Marshaller<global::torneTec.Veos.Contracts.VeosConnectionService.GetSimulatorInfoRequest> __Marshaller_torneTec_Veos_Contracts_VeosConnectionService_GetSimulatorInfoRequest = grpc::Marshallers.Create((arg) => global::Google.Protobuf.MessageExtensions.ToByteArray(arg), global::torneTec.Veos.Contracts.VeosConnectionService.GetSimulatorInfoRequest.Parser.ParseFrom);
+    static readonly grpc::Marshaller<global::torneTec.Veos.Contracts.VeosConnectionService.GetSimulatorInfoStreamResponse> __Marshaller_torneTec_Veos_Contracts_VeosConnectionService_GetSimulatorInfoStreamResponse = grpc::Marshallers.Create((arg) => global::Google.Protobuf.MessageExtensions.ToByteArray(arg), global::torneTec.Veos.Contracts.VeosConnectionService.GetSimulatorInfoStreamResponse.Parser.ParseFrom);
+    static readonly grpc::Marshaller<global::torneTec.Veos.Contracts.VeosConnectionService.RequestSimulatorRequest> __Marshaller_torneTec_Veos_Contracts_VeosConnectionService_RequestSimulatorRequest = grpc::Marshallers.Create((arg) => global::Google.Protobuf.MessageExtensions.ToByteArray(arg), global::torneTec.Veos.Contracts.VeosConnectionService.RequestSimulatorRequest.Parser.ParseFrom);
+    static readonly grpc::Marshaller<global::torneTec.Veos.Contracts.VeosConnectionService.RequestSimulatorStreamResponse> __Marshaller_torneTec_Veos_Contracts_VeosConnectionService_RequestSimulatorStreamResponse = grpc::Marshallers.Create((arg) => global::Google.Protobuf.MessageExtensions.ToByteArray(arg), global::torneTec.Veos.Contracts.VeosConnectionService.RequestSimulatorStreamResponse.Parser.ParseFrom);
+    static readonly grpc::Marshaller<global::torneTec.Veos.Contracts.VeosConnectionService.ShutdownSimulatorRequest> __Marshaller_torneTec_Veos_Contracts_VeosConnectionService_ShutdownSimulatorRequest = grpc::Marshallers.Create((arg) => global::Google.Protobuf.MessageExtensions.ToByteArray(arg), global::torneTec.Veos.Contracts.VeosConnectionService.ShutdownSimulatorRequest.Parser.ParseFrom);
+    static readonly grpc::Marshaller<global::torneTec.Veos.Contracts.VeosConnectionService.ShutdownSimulatorStreamResponse> __Marshaller_torneTec_Veos_Contracts_VeosConnectionService_ShutdownSimulatorStreamResponse = grpc::Marshallers.Create((arg) => global::Google.Protobuf.MessageExtensions.ToByteArray(arg), global::torneTec.Veos.Contracts.VeosConnectionService.ShutdownSimulatorStreamResponse.Parser.ParseFrom);
     /// <summary>
     /// The session marshallers cover both directions of the duplex call: SimulatorToService is what
     /// the client writes, and ServiceToSimulator is what it reads.
     /// </summary>
-    static readonly grpc::Marshaller<global::torneTec.Veos.Contracts.VeosService.SimulatorToService> __Marshaller_torneTec_Veos_Contracts_VeosConnectionService_SimulatorToService = grpc::Marshallers.Create((arg) => global::Google.Protobuf.MessageExtensions.ToByteArray(arg), global::torneTec.Veos.Contracts.VeosService.SimulatorToService.Parser.ParseFrom);
-    static readonly grpc::Marshaller<global::torneTec.Veos.Contracts.VeosService.ServiceToSimulator> __Marshaller_torneTec_Veos_Contracts_VeosConnectionService_ServiceToSimulator = grpc::Marshallers.Create((arg) => global::Google.Protobuf.MessageExtensions.ToByteArray(arg), global::torneTec.Veos.Contracts.VeosService.ServiceToSimulator.Parser.ParseFrom);
+    static readonly grpc::Marshaller<global::torneTec.Veos.Contracts.VeosConnectionService.SimulatorToService> __Marshaller_torneTec_Veos_Contracts_VeosConnectionService_SimulatorToService = grpc::Marshallers.Create((arg) => global::Google.Protobuf.MessageExtensions.ToByteArray(arg), global::torneTec.Veos.Contracts.VeosConnectionService.SimulatorToService.Parser.ParseFrom);
+    static readonly grpc::Marshaller<global::torneTec.Veos.Contracts.VeosConnectionService.ServiceToSimulator> __Marshaller_torneTec_Veos_Contracts_VeosConnectionService_ServiceToSimulator = grpc::Marshallers.Create((arg) => global::Google.Protobuf.MessageExtensions.ToByteArray(arg), global::torneTec.Veos.Contracts.VeosConnectionService.ServiceToSimulator.Parser.ParseFrom);
 
     /// <summary>
     /// Server streaming, so one request yields a stream of responses. The method name string is
     /// part of the wire path and must not be changed independently of the server.
     /// </summary>
-    static readonly grpc::Method<global::torneTec.Veos.Contracts.VeosService.GetSimulatorInfoRequest, global::torneTec.Veos.Contracts.VeosService.GetSimulatorInfoStreamResponse> __Method_GetSimulatorInfo = new grpc::Method<global::torneTec.Veos.Contracts.VeosService.GetSimulatorInfoRequest, global::torneTec.Veos.Contracts.VeosService.GetSimulatorInfoStreamResponse>(
+    static readonly grpc::Method<global::torneTec.Veos.Contracts.VeosConnectionService.GetSimulatorInfoRequest, global::torneTec.Veos.Contracts.VeosConnectionService.GetSimulatorInfoStreamResponse> __Method_GetSimulatorInfo = new grpc::Method<global::torneTec.Veos.Contracts.VeosConnectionService.GetSimulatorInfoRequest, global::torneTec.Veos.Contracts.VeosConnectionService.GetSimulatorInfoStreamResponse>(
         grpc::MethodType.ServerStreaming,
         __ServiceName,
         "GetSimulatorInfo",
@@ -50,7 +50,7 @@ namespace torneTec.Veos.Contracts.VeosService {
     /// Requesting a simulator is server streaming too, so the caller reads progress responses until
     /// the stream ends rather than getting a single reply.
     /// </summary>
-    static readonly grpc::Method<global::torneTec.Veos.Contracts.VeosService.RequestSimulatorRequest, global::torneTec.Veos.Contracts.VeosService.RequestSimulatorStreamResponse> __Method_RequestSimulator = new grpc::Method<global::torneTec.Veos.Contracts.VeosService.RequestSimulatorRequest, global::torneTec.Veos.Contracts.VeosService.RequestSimulatorStreamResponse>(
+    static readonly grpc::Method<global::torneTec.Veos.Contracts.VeosConnectionService.RequestSimulatorRequest, global::torneTec.Veos.Contracts.VeosConnectionService.RequestSimulatorStreamResponse> __Method_RequestSimulator = new grpc::Method<global::torneTec.Veos.Contracts.VeosConnectionService.RequestSimulatorRequest, global::torneTec.Veos.Contracts.VeosConnectionService.RequestSimulatorStreamResponse>(
         grpc::MethodType.ServerStreaming,
         __ServiceName,
         "RequestSimulator",
@@ -61,7 +61,7 @@ namespace torneTec.Veos.Contracts.VeosService {
     /// Shutdown follows the same server-streaming pattern, so callers must drain or cancel the
     /// response stream to finish the call.
     /// </summary>
-    static readonly grpc::Method<global::torneTec.Veos.Contracts.VeosService.ShutdownSimulatorRequest, global::torneTec.Veos.Contracts.VeosService.ShutdownSimulatorStreamResponse> __Method_ShutdownSimulator = new grpc::Method<global::torneTec.Veos.Contracts.VeosService.ShutdownSimulatorRequest, global::torneTec.Veos.Contracts.VeosService.ShutdownSimulatorStreamResponse>(
+    static readonly grpc::Method<global::torneTec.Veos.Contracts.VeosConnectionService.ShutdownSimulatorRequest, global::torneTec.Veos.Contracts.VeosConnectionService.ShutdownSimulatorStreamResponse> __Method_ShutdownSimulator = new grpc::Method<global::torneTec.Veos.Contracts.VeosConnectionService.ShutdownSimulatorRequest, global::torneTec.Veos.Contracts.VeosConnectionService.ShutdownSimulatorStreamResponse>(
         grpc::MethodType.ServerStreaming,
         __ServiceName,
         "ShutdownSimulator",
@@ -72,7 +72,7 @@ namespace torneTec.Veos.Contracts.VeosService {
     /// The only duplex method. Both sides read and write concurrently over one call, and the call
     /// lasts as long as the session.
     /// </summary>
-    static readonly grpc::Method<global::torneTec.Veos.Contracts.VeosService.SimulatorToService, global::torneTec.Veos.Contracts.VeosService.ServiceToSimulator> __Method_SimulatorSession = new grpc::Method<global::torneTec.Veos.Contracts.VeosService.SimulatorToService, global::torneTec.Veos.Contracts.VeosService.ServiceToSimulator>(
+    static readonly grpc::Method<global::torneTec.Veos.Contracts.VeosConnectionService.SimulatorToService, global::torneTec.Veos.Contracts.VeosConnectionService.ServiceToSimulator> __Method_SimulatorSession = new grpc::Method<global::torneTec.Veos.Contracts.VeosConnectionService.SimulatorToService, global::torneTec.Veos.Contracts.VeosConnectionService.ServiceToSimulator>(
         grpc::MethodType.DuplexStreaming,
         __ServiceName,
         "SimulatorSession",
@@ -84,7 +84,7 @@ namespace torneTec.Veos.Contracts.VeosService {
     {
       // Index zero assumes this service is the first and only service in its reflection file.
       // Adding a service ahead of it would shift the index.
-      get { return global::torneTec.Veos.Contracts.VeosService.VeosConnectionServiceReflection.Descriptor.Services[0]; }
+      get { return global::torneTec.Veos.Contracts.VeosConnectionService.VeosSimulationServiceReflection.Descriptor.Services[0]; }
     }
 
     /// <summary>Base class for server-side implementations of VeosConnectionService</summary>
@@ -98,7 +98,7 @@ namespace torneTec.Veos.Contracts.VeosService {
       /// <param name="responseStream">Used for sending responses back to the client.</param>
       /// <param name="context">The context of the server-side call handler being invoked.</param>
       /// <returns>A task indicating completion of the handler.</returns>
-      public virtual global::System.Threading.Tasks.Task GetSimulatorInfo(global::torneTec.Veos.Contracts.VeosService.GetSimulatorInfoRequest request, grpc::IServerStreamWriter<global::torneTec.Veos.Contracts.VeosService.GetSimulatorInfoStreamResponse> responseStream, grpc::ServerCallContext context)
+      public virtual global::System.Threading.Tasks.Task GetSimulatorInfo(global::torneTec.Veos.Contracts.VeosConnectionService.GetSimulatorInfoRequest request, grpc::IServerStreamWriter<global::torneTec.Veos.Contracts.VeosConnectionService.GetSimulatorInfoStreamResponse> responseStream, grpc::ServerCallContext context)
       {
         // The default for any handler not overridden: clients receive the Unimplemented status
         // instead of a hang or an empty stream.
@@ -112,7 +112,7 @@ namespace torneTec.Veos.Contracts.VeosService {
       /// <param name="responseStream">Used for sending responses back to the client.</param>
       /// <param name="context">The context of the server-side call handler being invoked.</param>
       /// <returns>A task indicating completion of the handler.</returns>
-      public virtual global::System.Threading.Tasks.Task RequestSimulator(global::torneTec.Veos.Contracts.VeosService.RequestSimulatorRequest request, grpc::IServerStreamWriter<global::torneTec.Veos.Contracts.VeosService.RequestSimulatorStreamResponse> responseStream, grpc::ServerCallContext context)
+      public virtual global::System.Threading.Tasks.Task RequestSimulator(global::torneTec.Veos.Contracts.VeosConnectionService.RequestSimulatorRequest request, grpc::IServerStreamWriter<global::torneTec.Veos.Contracts.VeosConnectionService.RequestSimulatorStreamResponse> responseStream, grpc::ServerCallContext context)
       {
         // The default for any handler not overridden: clients receive the Unimplemented status
         // instead of a hang or an empty stream.
@@ -126,7 +126,7 @@ namespace torneTec.Veos.Contracts.VeosService {
       /// <param name="responseStream">Used for sending responses back to the client.</param>
       /// <param name="context">The context of the server-side call handler being invoked.</param>
       /// <returns>A task indicating completion of the handler.</returns>
-      public virtual global::System.Threading.Tasks.Task ShutdownSimulator(global::torneTec.Veos.Contracts.VeosService.ShutdownSimulatorRequest request, grpc::IServerStreamWriter<global::torneTec.Veos.Contracts.VeosService.ShutdownSimulatorStreamResponse> responseStream, grpc::ServerCallContext context)
+      public virtual global::System.Threading.Tasks.Task ShutdownSimulator(global::torneTec.Veos.Contracts.VeosConnectionService.ShutdownSimulatorRequest request, grpc::IServerStreamWriter<global::torneTec.Veos.Contracts.VeosConnectionService.ShutdownSimulatorStreamResponse> responseStream, grpc::ServerCallContext context)
       {
         // The default for any handler not overridden: clients receive the Unimplemented status
         // instead of a hang or an empty stream.
@@ -140,7 +140,7 @@ namespace torneTec.Veos.Contracts.VeosService {
       /// <param name="responseStream">Used for sending responses back to the client.</param>
       /// <param name="context">The context of the server-side call handler being invoked.</param>
       /// <returns>A task indicating completion of the handler.</returns>
-      public virtual global::System.Threading.Tasks.Task SimulatorSession(grpc::IAsyncStreamReader<global::torneTec.Veos.Contracts.VeosService.SimulatorToService> requestStream, grpc::IServerStreamWriter<global::torneTec.Veos.Contracts.VeosService.ServiceToSimulator> responseStream, grpc::ServerCallContext context)
+      public virtual global::System.Threading.Tasks.Task SimulatorSession(grpc::IAsyncStreamReader<global::torneTec.Veos.Contracts.VeosConnectionService.SimulatorToService> requestStream, grpc::IServerStreamWriter<global::torneTec.Veos.Contracts.VeosConnectionService.ServiceToSimulator> responseStream, grpc::ServerCallContext context)
       {
         // The default for any handler not overridden: clients receive the Unimplemented status
         // instead of a hang or an empty stream.
@@ -154,7 +154,7 @@ namespace torneTec.Veos.Contracts.VeosService {
     {
       /// <summary>Creates a new client for VeosConnectionService</summary>
       /// <param name="channel">The channel to use to make remote calls.</param>
-      public VeosConnectionServiceClient(grpc::Channel channel) : base(channel)
+      public VeosConnectionServiceClient(grpc::ChannelBase channel) : base(channel)
       {
       }
       /// <summary>Creates a new client for VeosConnectionService that uses a custom <c>CallInvoker</c>.</summary>
@@ -180,7 +180,7 @@ namespace torneTec.Veos.Contracts.VeosService {
       /// <param name="deadline">An optional deadline for the call. The call will be cancelled if deadline is hit.</param>
       /// <param name="cancellationToken">An optional token for canceling the call.</param>
       /// <returns>The call object.</returns>
-      public virtual grpc::AsyncServerStreamingCall<global::torneTec.Veos.Contracts.VeosService.GetSimulatorInfoStreamResponse> GetSimulatorInfo(global::torneTec.Veos.Contracts.VeosService.GetSimulatorInfoRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      public virtual grpc::AsyncServerStreamingCall<global::torneTec.Veos.Contracts.VeosConnectionService.GetSimulatorInfoStreamResponse> GetSimulatorInfo(global::torneTec.Veos.Contracts.VeosConnectionService.GetSimulatorInfoRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         // Folds the optional headers, deadline and token into CallOptions, so both overloads share
         // one code path.
@@ -192,7 +192,7 @@ namespace torneTec.Veos.Contracts.VeosService {
       /// <param name="request">The request to send to the server.</param>
       /// <param name="options">The options for the call.</param>
       /// <returns>The call object.</returns>
-      public virtual grpc::AsyncServerStreamingCall<global::torneTec.Veos.Contracts.VeosService.GetSimulatorInfoStreamResponse> GetSimulatorInfo(global::torneTec.Veos.Contracts.VeosService.GetSimulatorInfoRequest request, grpc::CallOptions options)
+      public virtual grpc::AsyncServerStreamingCall<global::torneTec.Veos.Contracts.VeosConnectionService.GetSimulatorInfoStreamResponse> GetSimulatorInfo(global::torneTec.Veos.Contracts.VeosConnectionService.GetSimulatorInfoRequest request, grpc::CallOptions options)
       {
         // The null host argument leaves the target host to the channel or call invoker.
         return CallInvoker.AsyncServerStreamingCall(__Method_GetSimulatorInfo, null, options, request);
@@ -205,7 +205,7 @@ namespace torneTec.Veos.Contracts.VeosService {
       /// <param name="deadline">An optional deadline for the call. The call will be cancelled if deadline is hit.</param>
       /// <param name="cancellationToken">An optional token for canceling the call.</param>
       /// <returns>The call object.</returns>
-      public virtual grpc::AsyncServerStreamingCall<global::torneTec.Veos.Contracts.VeosService.RequestSimulatorStreamResponse> RequestSimulator(global::torneTec.Veos.Contracts.VeosService.RequestSimulatorRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      public virtual grpc::AsyncServerStreamingCall<global::torneTec.Veos.Contracts.VeosConnectionService.RequestSimulatorStreamResponse> RequestSimulator(global::torneTec.Veos.Contracts.VeosConnectionService.RequestSimulatorRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         // Folds the optional headers, deadline and token into CallOptions, so both overloads share
         // one code path.
@@ -217,7 +217,7 @@ namespace torneTec.Veos.Contracts.VeosService {
       /// <param name="request">The request to send to the server.</param>
       /// <param name="options">The options for the call.</param>
       /// <returns>The call object.</returns>
-      public virtual grpc::AsyncServerStreamingCall<global::torneTec.Veos.Contracts.VeosService.RequestSimulatorStreamResponse> RequestSimulator(global::torneTec.Veos.Contracts.VeosService.RequestSimulatorRequest request, grpc::CallOptions options)
+      public virtual grpc::AsyncServerStreamingCall<global::torneTec.Veos.Contracts.VeosConnectionService.RequestSimulatorStreamResponse> RequestSimulator(global::torneTec.Veos.Contracts.VeosConnectionService.RequestSimulatorRequest request, grpc::CallOptions options)
       {
         // The null host argument leaves the target host to the channel or call invoker.
         return CallInvoker.AsyncServerStreamingCall(__Method_RequestSimulator, null, options, request);
@@ -230,7 +230,7 @@ namespace torneTec.Veos.Contracts.VeosService {
       /// <param name="deadline">An optional deadline for the call. The call will be cancelled if deadline is hit.</param>
       /// <param name="cancellationToken">An optional token for canceling the call.</param>
       /// <returns>The call object.</returns>
-      public virtual grpc::AsyncServerStreamingCall<global::torneTec.Veos.Contracts.VeosService.ShutdownSimulatorStreamResponse> ShutdownSimulator(global::torneTec.Veos.Contracts.VeosService.ShutdownSimulatorRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      public virtual grpc::AsyncServerStreamingCall<global::torneTec.Veos.Contracts.VeosConnectionService.ShutdownSimulatorStreamResponse> ShutdownSimulator(global::torneTec.Veos.Contracts.VeosConnectionService.ShutdownSimulatorRequest request, grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         // Folds the optional headers, deadline and token into CallOptions, so both overloads share
         // one code path.
@@ -242,7 +242,7 @@ namespace torneTec.Veos.Contracts.VeosService {
       /// <param name="request">The request to send to the server.</param>
       /// <param name="options">The options for the call.</param>
       /// <returns>The call object.</returns>
-      public virtual grpc::AsyncServerStreamingCall<global::torneTec.Veos.Contracts.VeosService.ShutdownSimulatorStreamResponse> ShutdownSimulator(global::torneTec.Veos.Contracts.VeosService.ShutdownSimulatorRequest request, grpc::CallOptions options)
+      public virtual grpc::AsyncServerStreamingCall<global::torneTec.Veos.Contracts.VeosConnectionService.ShutdownSimulatorStreamResponse> ShutdownSimulator(global::torneTec.Veos.Contracts.VeosConnectionService.ShutdownSimulatorRequest request, grpc::CallOptions options)
       {
         // The null host argument leaves the target host to the channel or call invoker.
         return CallInvoker.AsyncServerStreamingCall(__Method_ShutdownSimulator, null, options, request);
@@ -254,7 +254,7 @@ namespace torneTec.Veos.Contracts.VeosService {
       /// <param name="deadline">An optional deadline for the call. The call will be cancelled if deadline is hit.</param>
       /// <param name="cancellationToken">An optional token for canceling the call.</param>
       /// <returns>The call object.</returns>
-      public virtual grpc::AsyncDuplexStreamingCall<global::torneTec.Veos.Contracts.VeosService.SimulatorToService, global::torneTec.Veos.Contracts.VeosService.ServiceToSimulator> SimulatorSession(grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
+      public virtual grpc::AsyncDuplexStreamingCall<global::torneTec.Veos.Contracts.VeosConnectionService.SimulatorToService, global::torneTec.Veos.Contracts.VeosConnectionService.ServiceToSimulator> SimulatorSession(grpc::Metadata headers = null, global::System.DateTime? deadline = null, global::System.Threading.CancellationToken cancellationToken = default(global::System.Threading.CancellationToken))
       {
         // A duplex call takes no request argument, because messages are written to the returned
         // call's request stream afterwards.
@@ -265,7 +265,7 @@ namespace torneTec.Veos.Contracts.VeosService {
       /// </summary>
       /// <param name="options">The options for the call.</param>
       /// <returns>The call object.</returns>
-      public virtual grpc::AsyncDuplexStreamingCall<global::torneTec.Veos.Contracts.VeosService.SimulatorToService, global::torneTec.Veos.Contracts.VeosService.ServiceToSimulator> SimulatorSession(grpc::CallOptions options)
+      public virtual grpc::AsyncDuplexStreamingCall<global::torneTec.Veos.Contracts.VeosConnectionService.SimulatorToService, global::torneTec.Veos.Contracts.VeosConnectionService.ServiceToSimulator> SimulatorSession(grpc::CallOptions options)
       {
         // The returned call owns the session streams, so the caller must complete its request
         // stream and dispose the call to end the session.
@@ -300,10 +300,10 @@ namespace torneTec.Veos.Contracts.VeosService {
     {
       // A null implementation still registers the method descriptors with no handler, which lets a
       // binder inspect methods without a service instance.
-      serviceBinder.AddMethod(__Method_GetSimulatorInfo, serviceImpl == null ? null : new grpc::ServerStreamingServerMethod<global::torneTec.Veos.Contracts.VeosService.GetSimulatorInfoRequest, global::torneTec.Veos.Contracts.VeosService.GetSimulatorInfoStreamResponse>(serviceImpl.GetSimulatorInfo));
-      serviceBinder.AddMethod(__Method_RequestSimulator, serviceImpl == null ? null : new grpc::ServerStreamingServerMethod<global::torneTec.Veos.Contracts.VeosService.RequestSimulatorRequest, global::torneTec.Veos.Contracts.VeosService.RequestSimulatorStreamResponse>(serviceImpl.RequestSimulator));
-      serviceBinder.AddMethod(__Method_ShutdownSimulator, serviceImpl == null ? null : new grpc::ServerStreamingServerMethod<global::torneTec.Veos.Contracts.VeosService.ShutdownSimulatorRequest, global::torneTec.Veos.Contracts.VeosService.ShutdownSimulatorStreamResponse>(serviceImpl.ShutdownSimulator));
-      serviceBinder.AddMethod(__Method_SimulatorSession, serviceImpl == null ? null : new grpc::DuplexStreamingServerMethod<global::torneTec.Veos.Contracts.VeosService.SimulatorToService, global::torneTec.Veos.Contracts.VeosService.ServiceToSimulator>(serviceImpl.SimulatorSession));
+      serviceBinder.AddMethod(__Method_GetSimulatorInfo, serviceImpl == null ? null : new grpc::ServerStreamingServerMethod<global::torneTec.Veos.Contracts.VeosConnectionService.GetSimulatorInfoRequest, global::torneTec.Veos.Contracts.VeosConnectionService.GetSimulatorInfoStreamResponse>(serviceImpl.GetSimulatorInfo));
+      serviceBinder.AddMethod(__Method_RequestSimulator, serviceImpl == null ? null : new grpc::ServerStreamingServerMethod<global::torneTec.Veos.Contracts.VeosConnectionService.RequestSimulatorRequest, global::torneTec.Veos.Contracts.VeosConnectionService.RequestSimulatorStreamResponse>(serviceImpl.RequestSimulator));
+      serviceBinder.AddMethod(__Method_ShutdownSimulator, serviceImpl == null ? null : new grpc::ServerStreamingServerMethod<global::torneTec.Veos.Contracts.VeosConnectionService.ShutdownSimulatorRequest, global::torneTec.Veos.Contracts.VeosConnectionService.ShutdownSimulatorStreamResponse>(serviceImpl.ShutdownSimulator));
+      serviceBinder.AddMethod(__Method_SimulatorSession, serviceImpl == null ? null : new grpc::DuplexStreamingServerMethod<global::torneTec.Veos.Contracts.VeosConnectionService.SimulatorToService, global::torneTec.Veos.Contracts.VeosConnectionService.ServiceToSimulator>(serviceImpl.SimulatorSession));
     }
 
   }
