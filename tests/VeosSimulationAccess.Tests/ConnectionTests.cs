@@ -75,6 +75,9 @@ public class ConnectionTests
         using var recorder = new MessageRecorder();
         var access = ConnectUnloaded(IPAddress.Loopback);
 
+        // Messages are handed on in order: once this connect is told, earlier ones are through.
+        WaitFor(() => recorder.Has("Connected to VEOS Simulator 25.2 on 127.0.0.1."), "the connected message");
+        recorder.Messages.Clear();
         access.Disconnect();
         Assert.Equal(ConnectionState.NotConnected, access.ConnectionState);
         WaitFor(() => recorder.Has("Disconnected from VEOS Simulator 25.2 on 127.0.0.1."), "the disconnected message");

@@ -119,7 +119,7 @@ public class SimulationTests
             simulation.Load();
             simulation.Start();
             WaitFor(() => simulation.SimulationSettings.CurrentState == SimulationState.Paused, "the pause time");
-            Assert.Equal(100_000_000L, simulation.SimulationSettings.GetState() == SimulationState.Paused ? simulation.SimulationSettings.CurrentTime.TotalNanoseconds : -1);
+            Assert.Equal(100_000_000L, simulation.SimulationSettings.CurrentTime.TotalNanoseconds);
             simulation.Start();
             WaitFor(() => simulation.SimulationSettings.CurrentState == SimulationState.Stopped, "the stop time");
             Assert.Equal(200_000_000L, simulation.SimulationSettings.CurrentTime.TotalNanoseconds);

@@ -121,7 +121,7 @@ internal sealed class VeosAccess : IVeosAccess
         return Guard.GuardedCommand<ConnectSettings, IConnectResult>(
             this.EndPoint.IpAddress,
             this.ConnectInternal,
-            default(ConnectSettings),
+            new ConnectSettings(),
             $"{nameof(this.Connect)}() to {this.EndPoint}",
             default(CallOptions));
     }
@@ -143,7 +143,7 @@ internal sealed class VeosAccess : IVeosAccess
         return Guard.GuardedCommand<ConnectSettings, IConnectResult>(
             this.EndPoint.IpAddress,
             this.ConnectInternal,
-            default(ConnectSettings),
+            new ConnectSettings(),
             $"{nameof(this.Connect)}(CallOptions: ({callOptions})) to {this.EndPoint}",
             callOptions);
     }
