@@ -22,6 +22,7 @@ public class FactoryTests
         Assert.Equal(new Version(25, 2), Factory.CurrentVersion);
         Assert.Equal("VEOS Access Factory for VEOS 25.2.", Factory.ToString());
         using var recorder = new MessageRecorder();
+        var marker = Guid.NewGuid().ToString();
 
         using (ConnectUnloaded(IPAddress.Loopback))
         {
@@ -33,8 +34,8 @@ public class FactoryTests
         {
             recorder.Messages.Clear();
             Utilities.SendInfoMessage("An info that is filtered.");
-            Utilities.SendWarningMessage("A warning that passes.");
-            WaitFor(() => recorder.Has("A warning that passes."), "the warning");
+            Utilities.SendWarningMessage($"A warning that passes {marker}.");
+            WaitFor(() => recorder.Has(marker), "the warning");
             Assert.DoesNotContain(recorder.Messages, message => message.Severity == Severity.Info);
         }
         finally
@@ -45,9 +46,9 @@ public class FactoryTests
         var logFilePath = SharedVeosEnvironment.GetLogFilePath($"{Environment.UserName}.{Process.GetCurrentProcess().ProcessName}.log", Factory.CurrentVersion);
         using var reader = new StreamReader(new FileStream(logFilePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite));
         var log = reader.ReadToEnd();
+        Assert.Contains($"WARN  [TID {Environment.CurrentManagedThreadId}] [veosPackage_veos-api] A warning that passes {marker}.", log);
         Assert.Contains("TRACE", log);
-        Assert.Contains("Connect(ConnectSettings: (", log);
-        Assert.Contains("INFO  [TID", log);
+        Assert.Contains("An info that is filtered.", log);
     }
 
     [Fact]

@@ -48,7 +48,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Connected to VEOS Simulator on {0}..
+        ///   Looks up a localized string similar to Connected to {0}..
         /// </summary>
         internal static string ConnectedTo {
             get {
@@ -57,7 +57,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to Connection to VEOS Simulator on {0} was interrupted..
+        ///   Looks up a localized string similar to Connection to {0} was interrupted..
         /// </summary>
         internal static string ConnectionLost {
             get {
@@ -111,7 +111,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Disconnected from VEOS Simulator on {0}..
+        ///   Looks up a localized string similar to Disconnected from {0}..
         /// </summary>
         internal static string DisconnectedFrom {
             get {
@@ -138,7 +138,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to is not a number.
+        ///   Looks up a localized string similar to Infinity.
         /// </summary>
         internal static string InfinitySpecialValue {
             get {
@@ -147,7 +147,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to is not a valid number.
+        ///   Looks up a localized string similar to {0} is not a valid number..
         /// </summary>
         internal static string IsNotAValidNumber {
             get {
@@ -174,7 +174,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to vePSim.
+        ///   Looks up a localized string similar to vePSim[{0}].
         /// </summary>
         internal static string ModuleNameSimulationService {
             get {
@@ -192,7 +192,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to must not be empty.
+        ///   Looks up a localized string similar to {0} must not be empty..
         /// </summary>
         internal static string MustNotBeEmpty {
             get {
@@ -201,7 +201,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to must not be negative.
+        ///   Looks up a localized string similar to {0} must not be negative..
         /// </summary>
         internal static string MustNotBeNegative {
             get {
@@ -210,7 +210,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to must not be too big.
+        ///   Looks up a localized string similar to {1} must not be bigger than {0} ns..
         /// </summary>
         internal static string MustNotBeTooBig {
             get {
@@ -255,7 +255,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Properties {
         }
 
         /// <summary>
-        ///   Looks up a localized string similar to Reconnected to VEOS Simulator on {0}..
+        ///   Looks up a localized string similar to Reconnected to {0}..
         /// </summary>
         internal static string ReconnectedTo {
             get {
