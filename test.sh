@@ -4,8 +4,6 @@
 set -euo pipefail
 cd "$(dirname "$0")"
 
-command -v ip >/dev/null || { apt-get update -qq && apt-get install -y -qq iproute2 >/dev/null; }
-
 dotnet build VeosSimulationAccess.sln -c Release
 bash stubs/install.sh
 
