@@ -30,6 +30,7 @@ public class SimulationValueTests
         Assert.False(SimulationTime.TryParse("-1", out _));
         Assert.False(SimulationTime.TryParse("abc", out _));
         Assert.False(SimulationTime.TryParse("293y", out _));
+        Assert.False(SimulationTime.TryParse("1e20y", out _));
     }
 
     [Fact]
@@ -38,6 +39,8 @@ public class SimulationValueTests
         Assert.Equal(2.5, Factor.FromString("2,5").Value);
         Assert.True(Factor.FromString("max").IsMaxValue);
         Assert.True(Factor.FromDouble(double.PositiveInfinity).IsMaxValue);
+        Assert.True(Factor.MaxValue.CompareTo(Factor.One) > 0);
+        Assert.True(Factor.One.CompareTo(Factor.MaxValue) < 0);
         Assert.Throws<ArgumentOutOfRangeException>(() => Factor.FromString("-1"));
         Assert.Throws<ArgumentException>(() => Factor.FromString("fast"));
         Assert.Throws<ArgumentOutOfRangeException>(() => Factor.FromDouble(double.NaN));

@@ -80,7 +80,7 @@ public sealed class VeosAccessFactory : IVeosAccessFactory
     {
         // Creates the single instance lazily on first access. The private constructor leaves this
         // property as the only way to obtain one.
-        get { return instance ?? (instance = new VeosAccessFactory()); }
+        get { return LazyInitializer.EnsureInitialized(ref instance, () => new VeosAccessFactory()); }
     }
 
     /// <summary>
@@ -692,7 +692,7 @@ public sealed class VeosAccessFactory : IVeosAccessFactory
         // over RPC. Locally only the path from the connect info is used; remotely only the port.
         if(IPAddress.IsLoopback(ipAddress))
         {
-          if(string.IsNullOrWhiteSpace(executablePath))
+          if(!File.Exists(executablePath))
           {
               if(string.IsNullOrWhiteSpace(executablePath) || !File.Exists(executablePath))
               {
@@ -738,14 +738,15 @@ public sealed class VeosAccessFactory : IVeosAccessFactory
     /// Should be called at least one every public method to initialize the factory.</summary>
     private void Initialize()
     {
-        // Check before enter the lock region for performance reason.
-        if(this.eventForwarder != null)
+        // Check before enter the lock region for performance reason. The client data is only set
+        // near the end of the initialization, so a caller that finds it set can use it.
+        if(this.client != null)
         {
           return;
         }
 
-        // The check is repeated inside the lock. A second caller that waited here sees the
-        // forwarder set and returns, so only one forwarder is created.
+        // The check is repeated inside the lock. A second caller waits here until the first one
+        // has finished, then sees the forwarder set and returns, so only one forwarder is created.
         lock(this.lockObject)
         {
           // Check again after entering the lock region.
@@ -758,38 +759,38 @@ public sealed class VeosAccessFactory : IVeosAccessFactory
           // CurrentVersion, which calls Initialize again, and the set forwarder makes that inner
           // call return at once instead of recursing.
           this.eventForwarder = new EventForwarder(SendMessage);
+
+          // Only the thread that created the forwarder gets here, so the rest runs once per
+          // factory, still inside the lock.
+          Process process  = Process.GetCurrentProcess();
+          string hostName  = process.ProcessName;
+          int    processId = process.Id;
+          string userName  = Environment.UserName;
+          string dnsName   = GetDnsHostName();
+
+          Utilities.SendTraceMessage("DNS host name: " + dnsName);
+          Utilities.SendTraceMessage("Process name: " + hostName);
+          Utilities.SendTraceMessage($"Process id: {processId}");
+          Utilities.SendTraceMessage("User name: " + userName);
+          Utilities.SendTraceMessage($"VEOS version: {CurrentVersion}");
+
+          ConfigurationWrapper configurationWrapper = ConfigurationWrapper.Instance;
+          configurationWrapper.ShowConfigurationMessages();
+
+          this.client = new ClientData
+          {
+            HostName    = dnsName,
+            ProcessId   = process.Id,
+            ProcessName = hostName,
+            UserName    = userName
+          };
+
+          // These handlers are registered once per factory. Registering on every call would add a
+          // handler each time and repeat each trace.
+          AppDomain.CurrentDomain.DomainUnload += CurrentDomainOnDomainUnload;
+          AppDomain.CurrentDomain.UnhandledException += CurrentDomainOnUnhandledException;
+          AppDomain.CurrentDomain.ProcessExit += CurrentDomainOnProcessExit;
+          Console.CancelKeyPress += ConsoleOnCancelKeyPress;
         }
-
-        // Only the thread that created the forwarder gets here, so the rest runs once per factory,
-        // outside the lock.
-        Process process  = Process.GetCurrentProcess();
-        string hostName  = process.ProcessName;
-        int    processId = process.Id;
-        string userName  = Environment.UserName;
-        string dnsName   = GetDnsHostName();
-
-        Utilities.SendTraceMessage("DNS host name: " + dnsName);
-        Utilities.SendTraceMessage("Process name: " + hostName);
-        Utilities.SendTraceMessage($"Process id: {processId}");
-        Utilities.SendTraceMessage("User name: " + userName);
-        Utilities.SendTraceMessage($"VEOS version: {CurrentVersion}");
-
-        ConfigurationWrapper configurationWrapper = ConfigurationWrapper.Instance;
-        configurationWrapper.ShowConfigurationMessages();
-
-        this.client = new ClientData
-        {
-          HostName    = dnsName,
-          ProcessId   = process.Id,
-          ProcessName = hostName,
-          UserName    = userName
-        };
-
-        // These handlers are registered once per factory. Registering on every call would add a
-        // handler each time and repeat each trace.
-        AppDomain.CurrentDomain.DomainUnload += CurrentDomainOnDomainUnload;
-        AppDomain.CurrentDomain.UnhandledException += CurrentDomainOnUnhandledException;
-        AppDomain.CurrentDomain.ProcessExit += CurrentDomainOnProcessExit;
-        Console.CancelKeyPress += ConsoleOnCancelKeyPress;
   }
 }

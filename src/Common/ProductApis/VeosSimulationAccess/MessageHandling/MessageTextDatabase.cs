@@ -43,9 +43,9 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.MessageHandling
             if (messages.TryGetValue(key, out messageText))
             {
                 // Placeholders are 1-based by position in the parameter list, so parameter 0
-                // replaces %1.
+                // replaces %1. The last one goes first, so %1 does not rewrite the start of %10.
                 var messageParameters = message.Parameters.ToList();
-                for (var i = 0; i < messageParameters.Count; i++)
+                for (var i = messageParameters.Count - 1; i >= 0; i--)
                 {
                     var parameter = messageParameters[i];
                     // Path links use LinkValue, other parameters use Value. The invariant culture

@@ -171,9 +171,11 @@ public readonly struct Factor
     /// <returns>A value that indicates the relative order of the objects being compared.</returns>
     public int CompareTo(Factor other)
     {
-        // This is an exact comparison, without the tolerance Equals applies. MaxValue, stored as
-        // 0.0, sorts before every positive factor.
-        return this.Value.CompareTo(other.Value);
+        // MaxValue, stored as 0.0, sorts after every other factor. The rest is an exact
+        // comparison, without the tolerance Equals applies.
+        return this.IsMaxValue || other.IsMaxValue
+            ? this.IsMaxValue.CompareTo(other.IsMaxValue)
+            : this.Value.CompareTo(other.Value);
   }
 
     /// <summary>

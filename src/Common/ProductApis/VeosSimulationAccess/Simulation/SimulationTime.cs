@@ -259,7 +259,16 @@ public readonly struct SimulationTime : IComparable, IComparable<SimulationTime>
             return false;
         }
 
-        nanoseconds *= factor;
+        // A product beyond the decimal range, such as "1e20y", is too large as well.
+        try
+        {
+            nanoseconds *= factor;
+        }
+        catch (OverflowException)
+        {
+            return false;
+        }
+
         // Same bounds as EvaluateNumber, reported as false instead of an exception.
         if (nanoseconds > long.MaxValue || nanoseconds < 0)
         {
