@@ -228,6 +228,8 @@ internal class Connector
                     currentSimulatorClient = simulatorClient;
                     return r;
                 }
+
+                simulatorClient.Dispose();
             }
         }
         catch

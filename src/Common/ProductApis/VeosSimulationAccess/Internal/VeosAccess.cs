@@ -349,8 +349,9 @@ internal sealed class VeosAccess : IVeosAccess
     {
         lock (this.lockObject)
         {
-            // Ignores a reestablished connection when a manual Connect has already succeeded.
-            if (this.isConnected)
+            // Ignores a reestablished connection when a manual Connect has already succeeded or an
+            // explicit Disconnect or Dispose has ended the Unplugged state.
+            if (this.isConnected || this.ConnectionState != ConnectionState.Unplugged)
             {
                 return;
             }

@@ -50,7 +50,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Config
             }
             try
             {
-                using (FileStream fs = File.Open(configFile, FileMode.Open))
+                using (FileStream fs = File.OpenRead(configFile))
                 {
                     using (XmlReader xmlReader = XmlReader.Create(fs, ReaderSettings))
                     {

@@ -61,9 +61,10 @@ internal static class BroadcastClient
                     continue;
                 }
 
-                // A socket that fails configuration is skipped and never closed.
+                // A socket that fails configuration is closed and skipped.
                 if (!ConfigureForMulticast(udpClient.Client, myIpAddress, multiCastIpAddress))
                 {
+                    udpClient.Dispose();
                     continue;
                 }
 

@@ -17,12 +17,10 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
         {
             while (this.queue.TryDequeue(out _))
             {
-                // Nothing left to do here
+                // Each drained item takes its permit along; the semaphore itself is kept, so
+                // blocked receivers and concurrent sends still use the same one.
+                this.semaphore.Wait(0);
             }
-
-            // Swapping in a fresh semaphore drops permits left over from the drained items, so a
-            // later wait does not succeed on an empty queue.
-            Interlocked.Exchange(ref this.semaphore, new SemaphoreSlim(0));
         }
 
         public void Send(T item)
@@ -35,8 +33,8 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
         public bool TryReceive(TimeSpan timeout, CancellationToken cancellationToken, out T item)
         {
             item = default;
-            // Returns false on timeout or when the permit came from a semaphore replaced by Clear;
-            // throws if cancelled.
+            // Returns false on timeout or when a Clear took the item of this permit; throws if
+            // cancelled.
             return this.semaphore.Wait(timeout, cancellationToken) && this.queue.TryDequeue(out item);
         }
     }

@@ -71,7 +71,11 @@ internal sealed class LogFile : IDisposable
     {
         // Written before closing so the stop line still reaches the file.
         Trace("Logging stopped.");
-        InternalStop();
+        // Taken under the lock, so a writer in the middle of an entry or a rotation finishes first.
+        lock (lockObject)
+        {
+            InternalStop();
+        }
     }
 
     #endregion

@@ -58,7 +58,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
           Client = this.client,
           Version = veosVersion.ToString()
         };
-      var call = this.GetServiceClient().GetSimulatorInfo(request, Convert(callOptions));
+      using var call = this.GetServiceClient().GetSimulatorInfo(request, Convert(callOptions));
       // Stays null if the stream ends without a Response entry; the fault check below then throws
       // because no fault information is found.
       GetSimulatorInfoResponse responseFromStream = null;
@@ -104,7 +104,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
           Version = veosVersion.ToString(),
           Kind = RequestSimulatorRequestKind.Complete
         };
-      var call = this.GetServiceClient().RequestSimulator(request, Convert(callOptions));
+      using var call = this.GetServiceClient().RequestSimulator(request, Convert(callOptions));
       RequestSimulatorResponse responseFromStream = null;
       while (await call.ResponseStream.MoveNext(callOptions.CancellationToken).
                                        ConfigureAwait(continueOnCapturedContext: false))
@@ -141,7 +141,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
           Client = this.client,
           IgnoreAccessRestriction = true
         };
-      var call = this.GetServiceClient().ShutdownSimulator(request, Convert(callOptions));
+      using var call = this.GetServiceClient().ShutdownSimulator(request, Convert(callOptions));
       ShutdownSimulatorResponse responseFromStream = null;
       while (await call.ResponseStream.MoveNext(callOptions.CancellationToken).
                                        ConfigureAwait(continueOnCapturedContext: false))

@@ -232,7 +232,7 @@ internal class SimulatorClient : IDisposable
         const int bufferSize = 0x10000;
         var buffer = new byte[bufferSize];
 
-        var clientAsyncStreamingCall = grpcClient.Initialize(CreateCallOptions(callOptions, CommandKind.Command));
+        using var clientAsyncStreamingCall = grpcClient.Initialize(CreateCallOptions(callOptions, CommandKind.Command));
 
         // The first message carries only the metadata, so the server learns the client and file
         // path before any bytes arrive.
@@ -522,7 +522,11 @@ internal class SimulatorClient : IDisposable
         {
             Utilities.SendTraceMessage($"The following exception occurred in event receiver: {e.GetReason()}",
                 ipAddress);
-            veosAccess?.OnConnectionLost();
+            // A read cancelled by Dispose is a close that was asked for, not a lost connection.
+            if (!closing)
+            {
+                veosAccess?.OnConnectionLost();
+            }
         }
 
         Utilities.SendTraceMessage(callbacksThreadName + " stopped.");

@@ -49,7 +49,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
             var timeout = Utilities.TimeoutForSimulatorStart;
             // The wait is the smaller of the fixed start timeout and the time left before the
             // call's deadline.
-            var availableTimeout = Utilities.GetAvailableTimeout(callOptions.Deadline);
+            var availableTimeout = callOptions.Deadline.HasValue ? Utilities.GetAvailableTimeout(callOptions.Deadline) : timeout;
             if (availableTimeout <= TimeSpan.Zero)
             {
                 throw new VeosAccessException("Deadline exceeded.");
@@ -60,9 +60,12 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
                 timeout = availableTimeout;
             }
 
-            EventForwarder.Info(string.Format(Resources.StartingExecutable, this.executablePath), this.ipAddress);
+            EventForwarder.Info(string.Format(Resources.StartingExecutable, this.executablePath, this.process.StartInfo.Arguments), this.ipAddress);
             var sw = Stopwatch.StartNew();
             this.process.Start();
+            // Stderr is read while waiting, so a large error output cannot fill the pipe and block
+            // the helper's exit.
+            var standardError = this.process.StandardError.ReadToEndAsync();
 
             // Wait for the process to end. It is not the actual simulator process, but a helper, which delegates to the real process.
             if (!this.process.WaitForExit((int)timeout.TotalMilliseconds))
@@ -73,8 +76,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
 
             if (this.process.ExitCode != 0)
             {
-                // Stderr is read only after exit, so a large error output cannot block the wait.
-                var reason = this.process.StandardError.ReadToEnd();
+                var reason = standardError.GetAwaiter().GetResult();
                 throw new VeosAccessException($"Could not start the following process: {this.executablePath}. Reason: {reason}");
             }
 

@@ -218,13 +218,15 @@ internal static class Utilities
         SendInfoMessage($"Running the following command: \"{executablePath}\" {arguments}");
         process.Start();
 
-        // Both streams are read only after exit, so output large enough to fill a redirect buffer
-        // can keep the process from exiting until the deadline or cancellation ends the wait.
+        // Both streams are read while waiting, so output large enough to fill a redirect buffer
+        // cannot keep the process from exiting.
+        var standardOutput = process.StandardOutput.ReadToEndAsync();
+        var standardError = process.StandardError.ReadToEndAsync();
         process.WaitForExit(callOptions);
 
         var succeded = process.ExitCode == 0;
         // Standard output and error are concatenated without a separator before trimming.
-        var message = (process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd()).Trim();
+        var message = (standardOutput.GetAwaiter().GetResult() + standardError.GetAwaiter().GetResult()).Trim();
 
         if (!string.IsNullOrWhiteSpace(message))
         {

@@ -33,8 +33,8 @@ internal sealed class VeosEndPointComparer: IComparer<IVeosEndPoint>
 
         var versionX = x.Version.ToString(2);
         var versionY = y.Version.ToString(2);
-        // Compares "major.minor" strings ordinally, so "10.0" sorts before "9.0".
-        result = string.CompareOrdinal(versionX, versionY);
+        // Compares "major.minor" as versions, so "10.0" sorts after "9.0".
+        result = Version.Parse(versionX).CompareTo(Version.Parse(versionY));
 
         if (result != 0)
         {

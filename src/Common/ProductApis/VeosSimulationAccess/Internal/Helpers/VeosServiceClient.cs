@@ -86,12 +86,12 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
                 Version = version.ToString()
             };
 
-            var cts = new CancellationTokenSource();
+            var cts = new CancellationTokenSource(timeout);
             // The service streams any number of messages before the one final response. Messages
             // are forwarded as they arrive, and the first response ends the loop.
             var task = Task.Run(async () =>
             {
-                var call = GetServiceClient().RequestSimulator(request, null, null, default);
+                using var call = GetServiceClient().RequestSimulator(request, null, null, default);
                 while (await call.ResponseStream.MoveNext(cts.Token))
                 {
                     var current = call.ResponseStream.Current;
@@ -106,14 +106,14 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
                     }
                 }
 
-                // Null means the stream ended without a response.
+                // Null means the stream ended without a response; the fault check then throws.
                 return null;
             });
             // Waits up to the one-minute timeout defined below.
             Utilities.WaitFor(task, timeout);
             // A missing fault object or a fault kind other than Ok becomes an exception before the
             // port is read.
-            CheckForFault(task.Result.Fault);
+            CheckForFault(task.Result?.Fault);
 
             // Port 0 is what protobuf gives for an unset field, so 0 is treated as no port.
             if (task.Result.Port == default)
@@ -138,11 +138,11 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
                 Version = version.ToString()
             };
 
-            var cts = new CancellationTokenSource();
+            var cts = new CancellationTokenSource(timeout);
 
             var task = Task.Run(async () =>
             {
-                var call = GetServiceClient().GetSimulatorInfo(request, null, null, default);
+                using var call = GetServiceClient().GetSimulatorInfo(request, null, null, default);
                 while (await call.ResponseStream.MoveNext(cts.Token))
                 {
                     var current = call.ResponseStream.Current;
@@ -160,7 +160,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
                 return null;
             });
             Utilities.WaitFor(task, timeout);
-            CheckForFault(task.Result.Fault);
+            CheckForFault(task.Result?.Fault);
 
             // A successful fault without simulator info is reported as a connection error.
             return task.Result.SimulatorInfo ?? throw new ConnectionException("Could not find VEOS Simulator information in get information response.");
@@ -178,11 +178,11 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
                 IgnoreAccessRestriction = ignoreAccessRestriction,
             };
 
-            var cts = new CancellationTokenSource();
+            var cts = new CancellationTokenSource(timeout);
 
             var task = Task.Run(async () =>
             {
-                var call = GetServiceClient().ShutdownSimulator(request, null, null, default);
+                using var call = GetServiceClient().ShutdownSimulator(request, null, null, default);
                 while (await call.ResponseStream.MoveNext(cts.Token))
                 {
                     var current = call.ResponseStream.Current;
@@ -200,7 +200,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
                 return null;
             });
             Utilities.WaitFor(task, timeout);
-            CheckForFault(task.Result.Fault);
+            CheckForFault(task.Result?.Fault);
         }
 
         public void Dispose()

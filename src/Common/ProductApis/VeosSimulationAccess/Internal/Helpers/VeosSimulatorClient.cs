@@ -109,6 +109,8 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
             if (!channel.ConnectAsync().Wait(TimeSpan.FromSeconds(5.0)))
             {
                 Utilities.LogEntry(IpAddress, "VEOS Simulator is not running or not responding.");
+                // The channel that did not become ready is shut down, so a retry does not leak it.
+                Close();
                 return false;
             }
             serviceClient = new VeosKernelService.VeosKernelServiceClient(channel);
@@ -122,6 +124,11 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
         /// </summary>
         public void Close()
         {
+            // A ping task left running by a close without Disconnect is stopped first.
+            if (cyclicPingTask?.IsCompleted == false)
+            {
+                stopCyclicPingTask.Set();
+            }
             channel?.ShutdownAsync()?.Wait(TimeSpan.FromSeconds(5.0));
             callbacksTask?.Wait(TimeSpan.FromSeconds(5.0));
             serviceClient = null;

@@ -88,6 +88,9 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
                         ipAddress,
                         message2,
                         veosAccess);
+                    // The process that did not signal in time is ended, so it is not left running.
+                    process.Kill();
+                    process.Dispose();
                     throw new ConnectionException(message2);
             }
         }
