@@ -692,13 +692,10 @@ public sealed class VeosAccessFactory : IVeosAccessFactory
         // over RPC. Locally only the path from the connect info is used; remotely only the port.
         if(IPAddress.IsLoopback(ipAddress))
         {
-          if(!File.Exists(executablePath))
+          if(string.IsNullOrWhiteSpace(executablePath) || !File.Exists(executablePath))
           {
-              if(string.IsNullOrWhiteSpace(executablePath) || !File.Exists(executablePath))
-              {
-                throw new VeosAccessException("Executable path for VEOS Simulator is invalid.");
-              }
-            }
+            throw new VeosAccessException("Executable path for VEOS Simulator is invalid.");
+          }
 
           ShutdownLocalInternal(executablePath, callOptions);
         }

@@ -351,7 +351,7 @@ internal sealed class VeosAccess : IVeosAccess
         {
             // Ignores a reestablished connection when a manual Connect has already succeeded or an
             // explicit Disconnect or Dispose has ended the Unplugged state.
-            if (this.isConnected || this.ConnectionState != ConnectionState.Unplugged)
+            if (this.ConnectionState != ConnectionState.Unplugged)
             {
                 return;
             }

@@ -34,7 +34,7 @@ internal sealed class VeosEndPointComparer: IComparer<IVeosEndPoint>
         var versionX = x.Version.ToString(2);
         var versionY = y.Version.ToString(2);
         // Compares "major.minor" as versions, so "10.0" sorts after "9.0".
-        result = Version.Parse(versionX).CompareTo(Version.Parse(versionY));
+        result = (x.Version.Major, x.Version.Minor).CompareTo((y.Version.Major, y.Version.Minor));
 
         if (result != 0)
         {
