@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Net;
 using torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Messages;
@@ -287,7 +288,7 @@ internal static class Converter
 
         List<IApplicationProcessFeature> features = new List<IApplicationProcessFeature>();
         features.AddRange(process.Features.Select(Convert));
-        result.Features = new ReadOnlyList<IApplicationProcessFeature>(features);
+        result.Features = new ReadOnlyCollection<IApplicationProcessFeature>(features);
 
         return result;
     }

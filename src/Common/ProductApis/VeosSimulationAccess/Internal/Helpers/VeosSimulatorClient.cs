@@ -488,7 +488,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
         /// is handed to Connect, pings are dropped, and every other response case is passed on as
         /// an event.
         /// </summary>
-        private async Task HandleConnectResponsesAsync(IAsyncEnumerator<ConnectStreamResponse> streamReader)
+        private async Task HandleConnectResponsesAsync(IAsyncStreamReader<ConnectStreamResponse> streamReader)
         {
             try
             {
