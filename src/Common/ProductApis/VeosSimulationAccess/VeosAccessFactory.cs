@@ -760,13 +760,13 @@ public sealed class VeosAccessFactory : IVeosAccessFactory
           // Only the thread that created the forwarder gets here, so the rest runs once per
           // factory, still inside the lock.
           Process process  = Process.GetCurrentProcess();
-          string hostName  = process.ProcessName;
+          string processName = process.ProcessName;
           int    processId = process.Id;
           string userName  = Environment.UserName;
           string dnsName   = GetDnsHostName();
 
           Utilities.SendTraceMessage("DNS host name: " + dnsName);
-          Utilities.SendTraceMessage("Process name: " + hostName);
+          Utilities.SendTraceMessage("Process name: " + processName);
           Utilities.SendTraceMessage($"Process id: {processId}");
           Utilities.SendTraceMessage("User name: " + userName);
           Utilities.SendTraceMessage($"VEOS version: {CurrentVersion}");
@@ -778,7 +778,7 @@ public sealed class VeosAccessFactory : IVeosAccessFactory
           {
             HostName    = dnsName,
             ProcessId   = process.Id,
-            ProcessName = hostName,
+            ProcessName = processName,
             UserName    = userName
           };
 

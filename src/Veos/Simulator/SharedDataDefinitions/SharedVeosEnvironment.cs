@@ -21,7 +21,7 @@ internal static class SharedVeosEnvironment
     /// <summary>
     /// Gets the simulator port set by the environment variable VEOS_SIMULATOR_PORT, or <c>null</c> when it is not set.
     /// </summary>
-    public static int? OverridenSimulatorPort
+    public static int? OverriddenSimulatorPort
         => int.TryParse(Environment.GetEnvironmentVariable("VEOS_SIMULATOR_PORT"), out var port) ? port : null;
 
     /// <summary>

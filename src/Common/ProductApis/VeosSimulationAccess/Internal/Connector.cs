@@ -205,11 +205,11 @@ internal class Connector
             if (!connectTask.IsFaulted)
             {
                 // A VEOS Simulator is running and could be reached
-                var r = connectTask.Result;
-                if (Utilities.EqualsNearly(veosVersion, r.ConnectResult.EndPoint.Version))
+                var connectResult = connectTask.Result;
+                if (Utilities.EqualsNearly(veosVersion, connectResult.ConnectResult.EndPoint.Version))
                 {
                     currentSimulatorClient = simulatorClient;
-                    return r;
+                    return connectResult;
                 }
             }
 
@@ -222,11 +222,11 @@ internal class Connector
                 // VEOS Simulator is already running via VEOS Simulation Service or no VEOS Simulator is running at all, so use the remote port to connect to it
                 simulatorClient = new SimulatorClient(clientData, ipAddress, portTask.Result, veosVersion, veosAccess);
 
-                var r = simulatorClient.ConnectAsync(settings!, callOptions).GetAwaiter().GetResult();
-                if (Utilities.EqualsNearly(veosVersion, r.ConnectResult.EndPoint.Version))
+                var connectResult = simulatorClient.ConnectAsync(settings!, callOptions).GetAwaiter().GetResult();
+                if (Utilities.EqualsNearly(veosVersion, connectResult.ConnectResult.EndPoint.Version))
                 {
                     currentSimulatorClient = simulatorClient;
-                    return r;
+                    return connectResult;
                 }
 
                 simulatorClient.Dispose();

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 
 /// <summary>
-/// Holds the result of a <see cref="IVeosAccessManager.ScanForVeosEndPoints"/> call.
+/// Holds the result of a <see cref="IVeosAccessFactory.ScanForVeosEndPoints"/> call.
 /// </summary>
 internal sealed record ScanResult : IScanResult
 {

@@ -37,15 +37,15 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Config
                     var root = XElement.Load(configFilePath);
                     // Elements are looked up in the fixed VEOS namespace; a file with another
                     // namespace falls back to the defaults.
-                    var eExecutablePath = root.Element(Ns + ExecutablePath) ?? throw ElementNotFound(ExecutablePath, configFilePath);
-                    var ePort = root.Element(Ns + VeosKernelServicePort) ?? throw ElementNotFound(VeosKernelServicePort, configFilePath);
+                    var executablePathElement = root.Element(Ns + ExecutablePath) ?? throw ElementNotFound(ExecutablePath, configFilePath);
+                    var portElement = root.Element(Ns + VeosKernelServicePort) ?? throw ElementNotFound(VeosKernelServicePort, configFilePath);
                     // Parsed with the current culture and not range-checked as a port.
-                    if (!int.TryParse(ePort.Value, out var port))
+                    if (!int.TryParse(portElement.Value, out var port))
                     {
                         throw InvalidFormat(VeosKernelServicePort);
                     }
 
-                    return (port, eExecutablePath.Value);
+                    return (port, executablePathElement.Value);
                 }
                 catch (Exception e)
                 {

@@ -29,16 +29,16 @@ internal static class BroadcastClient
         public IPAddress IpAddress { get; }
     }
 
-    public static IEnumerable<DiscoveryResponse> Broadcast(ClientData sender, CallOptions callOptions)
+    public static IEnumerable<DiscoveryResponse> Broadcast(ClientData clientData, CallOptions callOptions)
     {
         List<ThreadData> threadDataList = [];
         List<Task> receiveTasks = [];
 
-        var broadcastRequest = new BroadcastRequest { Client = sender.Convert() };
+        var broadcastRequest = new BroadcastRequest { Client = clientData.Convert() };
         var bytesBroadcastRequest = broadcastRequest.ToByteArray();
 
         var ports = CreatePortList();
-        var myIpAddresses = GetIpAddresses(sender.HostName);
+        var myIpAddresses = GetIpAddresses(clientData.HostName);
         foreach (var myIpAddress in myIpAddresses)
         {
             var multiCastIpAddress = GetMultiCastAddressFor(myIpAddress.AddressFamily);
@@ -259,11 +259,11 @@ internal static class BroadcastClient
             Utilities.SendTraceMessage($"Received broadcast response: {broadcastResponse}.");
             // A response sent from the very address this socket is bound to comes from this
             // machine, so it is recorded as loopback.
-            var myIpAddress =
+            var responderIpAddress =
                     udpReceiveResult.RemoteEndPoint.Address.Equals(threadData.IpAddress) ?
                         IPAddress.Loopback : udpReceiveResult.RemoteEndPoint.Address;
 
-            threadData.Responses.Add(new DiscoveryResponse(broadcastResponse, myIpAddress));
+            threadData.Responses.Add(new DiscoveryResponse(broadcastResponse, responderIpAddress));
         }
     }
 

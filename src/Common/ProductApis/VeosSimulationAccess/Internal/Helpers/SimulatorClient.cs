@@ -208,8 +208,8 @@ internal class SimulatorClient : IDisposable
 
     public Api.Simulation.PauseResult Pause(CallOptions callOptions)
     {
-        var pauseRquest = new PauseRequest { Client = client };
-        var pauseResponse = grpcClient.Pause(pauseRquest, CreateCallOptions(callOptions, CommandKind.Command));
+        var pauseRequest = new PauseRequest { Client = client };
+        var pauseResponse = grpcClient.Pause(pauseRequest, CreateCallOptions(callOptions, CommandKind.Command));
 
         CheckFault(pauseResponse.Fault);
 

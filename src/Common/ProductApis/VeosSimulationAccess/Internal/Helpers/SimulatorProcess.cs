@@ -61,7 +61,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
             }
 
             EventForwarder.Info(string.Format(Resources.StartingExecutable, this.executablePath, this.process.StartInfo.Arguments), this.ipAddress);
-            var sw = Stopwatch.StartNew();
+            var stopwatch = Stopwatch.StartNew();
             this.process.Start();
             // Stderr is read while waiting, so a large error output cannot fill the pipe and block
             // the helper's exit.
@@ -80,7 +80,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
                 throw new VeosAccessException($"Could not start the following process: {this.executablePath}. Reason: {reason}");
             }
 
-            EventForwarder.Info(string.Format(Resources.ProcessStarted, sw.Elapsed, this.executablePath), this.ipAddress);
+            EventForwarder.Info(string.Format(Resources.ProcessStarted, stopwatch.Elapsed, this.executablePath), this.ipAddress);
         }
     }
 }

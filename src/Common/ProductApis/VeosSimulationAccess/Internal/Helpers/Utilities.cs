@@ -108,8 +108,8 @@ internal static class Utilities
             executablePath = config?.ExecutablePath ?? string.Empty;
         }
 
-        if (SharedVeosEnvironment.OverridenSimulatorPort.HasValue)
-            port = SharedVeosEnvironment.OverridenSimulatorPort.Value;
+        if (SharedVeosEnvironment.OverriddenSimulatorPort.HasValue)
+            port = SharedVeosEnvironment.OverriddenSimulatorPort.Value;
 
         return (port, executablePath);
     }
@@ -224,13 +224,13 @@ internal static class Utilities
         var standardError = process.StandardError.ReadToEndAsync();
         process.WaitForExit(callOptions);
 
-        var succeded = process.ExitCode == 0;
+        var succeeded = process.ExitCode == 0;
         // Standard output and error are concatenated without a separator before trimming.
         var message = (standardOutput.GetAwaiter().GetResult() + standardError.GetAwaiter().GetResult()).Trim();
 
         if (!string.IsNullOrWhiteSpace(message))
         {
-            if (succeded)
+            if (succeeded)
                 SendInfoMessage(message);
             else if (message.Contains("is already running"))
                 SendWarningMessage(message);
@@ -238,7 +238,7 @@ internal static class Utilities
                 SendErrorMessage(message);
         }
 
-        return new ProcessResult(succeded, message);
+        return new ProcessResult(succeeded, message);
     }
 
     public static void SendTraceMessage(string messageText, IPAddress? ipAddress = null)

@@ -32,7 +32,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
         private CancellationToken cancellationToken;
         private Task callbacksTask;
         private Task cyclicPingTask;
-        private readonly AutoResetEvent stopCyclicPingTask = new AutoResetEvent(false);
+        private readonly AutoResetEvent stopCyclicPingEvent = new AutoResetEvent(false);
         private int tcpPort;
 
         // This timeout is used for commands like initialize or load that might take long
@@ -127,7 +127,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
             // A ping task left running by a close without Disconnect is stopped first.
             if (cyclicPingTask?.IsCompleted == false)
             {
-                stopCyclicPingTask.Set();
+                stopCyclicPingEvent.Set();
             }
             channel?.ShutdownAsync()?.Wait(TimeSpan.FromSeconds(5.0));
             callbacksTask?.Wait(TimeSpan.FromSeconds(5.0));
@@ -195,7 +195,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
             try
             {
                 // Stop ping
-                stopCyclicPingTask.Set();
+                stopCyclicPingEvent.Set();
                 cyclicPingTask?.Wait(TimeSpan.FromSeconds(1.0));
 
                 // Send disconnect message
@@ -413,7 +413,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
         /// </summary>
         private void DoCyclicPing()
         {
-            while (!stopCyclicPingTask.WaitOne(TimeSpan.FromSeconds(1.0)))
+            while (!stopCyclicPingEvent.WaitOne(TimeSpan.FromSeconds(1.0)))
             {
                 if (!Utilities.Ping(IpAddress, tcpPort))
                 {

@@ -76,22 +76,22 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
                         veosAccess);
                     break;
                 case 1:
-                    string message1 = $"Could not start the following process: {executablePath}. The process exited during startup.";
+                    string processExitedMessage = $"Could not start the following process: {executablePath}. The process exited during startup.";
                     messageForwarder.SendErrorLogViewMessage(
                         ipAddress,
-                        message1,
+                        processExitedMessage,
                         veosAccess);
-                    throw new ConnectionException(message1);
+                    throw new ConnectionException(processExitedMessage);
                 default:
-                    string message2 = FormattableString.Invariant($"Could not start the following process started within {timeout.TotalSeconds} seconds: {executablePath}.");
+                    string timeoutMessage = FormattableString.Invariant($"Could not start the following process started within {timeout.TotalSeconds} seconds: {executablePath}.");
                     messageForwarder.SendErrorLogViewMessage(
                         ipAddress,
-                        message2,
+                        timeoutMessage,
                         veosAccess);
                     // The process that did not signal in time is ended, so it is not left running.
                     process.Kill();
                     process.Dispose();
-                    throw new ConnectionException(message2);
+                    throw new ConnectionException(timeoutMessage);
             }
         }
 

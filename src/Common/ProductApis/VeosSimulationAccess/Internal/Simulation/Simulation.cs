@@ -650,10 +650,10 @@ internal sealed class Simulation : ISimulation
         // FileShare.ReadWrite lets the hash be computed while another process still has the file
         // open for writing; a stricter share mode would throw on such files.
         using var stream = File.Open(filePath, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
-        using HashAlgorithm hlgm = SHA1.Create();
+        using HashAlgorithm sha1 = SHA1.Create();
         // The server-side hash is compared as a Base64 string of the raw SHA-1 digest, so the
         // encoding must match exactly; a hex string or different casing never compares equal.
-        string computedHash = Convert.ToBase64String(hlgm.ComputeHash(stream));
+        string computedHash = Convert.ToBase64String(sha1.ComputeHash(stream));
         // Ordinal string equality; a null hashValue yields false rather than throwing.
         return computedHash == hashValue;
     }
