@@ -225,8 +225,7 @@ internal sealed class VeosAccess : IVeosAccess
                 Utilities.SendMessage(logFileCreatedMessage, this.EndPoint.IpAddress);
                 break;
             default:
-                string error = $"Don't know how to handle file type {file.FileKind}.";
-                Utilities.SendTraceMessage(error, this.EndPoint.IpAddress);
+                Utilities.SendTraceMessage($"Don't know how to handle file type {file.FileKind}.", this.EndPoint.IpAddress);
                 break;
         }
     }

@@ -27,8 +27,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.MessageHandling
         {
             // Throws VeosAccessException if the resource file is not found in any searched folder.
             // XML load errors from the file pass through to the caller.
-            var fileName = GetMessageFilePath();
-            ParseMessageFile(fileName);
+            ParseMessageFile(GetMessageFilePath());
         }
 
         /// <summary>
@@ -149,9 +148,8 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.MessageHandling
                 }
 
                 var key = new MessageKey(mainModuleNumber, subModuleNumber, id);
-                var text = messageTextNode.InnerText;
                 // If an ID appears twice, the later entry overwrites the earlier one.
-                messages[key] = text;
+                messages[key] = messageTextNode.InnerText;
             }
         }
 

@@ -245,9 +245,7 @@ public readonly struct SimulationTime : IComparable, IComparable<SimulationTime>
             throw new ArgumentOutOfRangeException(nameof(input), input, "The following value must not be negative: " + input + ".");
         }
 
-        var simulationTime = FromNanoseconds((long)nanoseconds);
-
-        return simulationTime;
+        return FromNanoseconds((long)nanoseconds);
     }
 
     private static bool TryEvaluateNumber(string input, int unitLength, long factor, out SimulationTime simulationTime)
@@ -311,7 +309,7 @@ public readonly struct SimulationTime : IComparable, IComparable<SimulationTime>
     /// <returns><see langword="true"/> if <paramref name="other"/> describes the same absolute time; otherwise, <see langword="false"/>.</returns>
     public bool Equals(SimulationTime other)
     {
-        return this.TotalNanoseconds == (other).TotalNanoseconds;
+        return this.TotalNanoseconds == other.TotalNanoseconds;
     }
 
     /// <summary>
@@ -325,13 +323,7 @@ public readonly struct SimulationTime : IComparable, IComparable<SimulationTime>
     public override bool Equals(object? obj)
     {
         // Only a boxed SimulationTime can be equal; a boxed long with the same count is not.
-        if (!(obj is SimulationTime))
-        {
-            return false;
-        }
-
-        var other = (SimulationTime)obj;
-        return this.TotalNanoseconds == other.TotalNanoseconds;
+        return obj is SimulationTime other && this.TotalNanoseconds == other.TotalNanoseconds;
     }
 
     /// <inheritdoc/>

@@ -70,14 +70,12 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Config
 
         private static InvalidOperationException ElementNotFound(string elementName, string configFilePath)
         {
-            var exceptionText = $"Could not find {elementName} in {configFilePath}.";
-            return new InvalidOperationException(exceptionText);
+            return new InvalidOperationException($"Could not find {elementName} in {configFilePath}.");
         }
 
         private static InvalidOperationException InvalidFormat(string elementName)
         {
-            var exceptionText = $"Could not parse {elementName}.";
-            return new InvalidOperationException(exceptionText);
+            return new InvalidOperationException($"Could not parse {elementName}.");
         }
     }
 }

@@ -81,8 +81,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
                     return;
                 }
 
-                var now = DateTime.Now;
-                var line = now.ToString(logEntryDateTimeFormat) + ' ' + Convert.ToString(entry);
+                var line = DateTime.Now.ToString(logEntryDateTimeFormat) + ' ' + Convert.ToString(entry);
                 WriteLine(line);
 
                 CheckForMaxSize();

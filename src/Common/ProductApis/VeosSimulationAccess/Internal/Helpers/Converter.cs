@@ -105,14 +105,13 @@ internal static class Converter
     /// </summary>
     public static VeosEndPoint Convert(this SimulatorInfo simulatorInfo, IPAddress ipAddress)
     {
-        VeosEndPoint result = new VeosEndPoint
+        return new VeosEndPoint
         {
             HostName = simulatorInfo.HostName,
             InstallationPath = simulatorInfo.RootDirectoryPath,
             IpAddress = ipAddress,
             Version = System.Version.Parse(simulatorInfo.Version)
         };
-        return result;
     }
 
     public static double ConvertToSeconds(long nanoseconds) => nanoseconds / 1e9;
@@ -123,14 +122,13 @@ internal static class Converter
 
     public static torneTec.Veos.Contracts.VeosConnectionService.Client Convert(this ClientData clientData)
     {
-        var result = new torneTec.Veos.Contracts.VeosConnectionService.Client
+        return new torneTec.Veos.Contracts.VeosConnectionService.Client
         {
             HostName = clientData.HostName,
             ProcessId = clientData.ProcessId,
             ProcessName = clientData.ProcessName,
             UserName = clientData.UserName
         };
-        return result;
     }
 
     /// <summary>
@@ -150,7 +148,7 @@ internal static class Converter
         processes.AddRange(executable.ApplicationProcesses.Select(Convert));
         // A missing creation timestamp becomes DateTime.MinValue, and an Id that is not a valid
         // GUID becomes Guid.Empty. Neither case throws.
-        Internal.Simulation.ExecutableApplication result = new Internal.Simulation.ExecutableApplication
+        return new Internal.Simulation.ExecutableApplication
         {
             ApplicationProcesses = processes,
             Author = executable.Author,
@@ -161,12 +159,11 @@ internal static class Converter
             Name = executable.Name,
             Hash = executable.Hash
         };
-        return result;
     }
 
     public static IFile Convert(this File file)
     {
-        FileInformation result = new FileInformation
+        return new FileInformation
         {
             FileKind = Convert(file.Kind),
             FullServerFilePath = file.FullServerFilePath,
@@ -174,7 +171,6 @@ internal static class Converter
             Protocol = Convert(file.Protocol),
             RelativeServerFilePath = file.RelativeServerFilePath
         };
-        return result;
     }
 
     /// <summary>
@@ -183,8 +179,7 @@ internal static class Converter
     public static List<IFile> Convert(this IReadOnlyCollection<File> files)
     {
         List<IFile> result;
-        var count = files.Count;
-        if (count == 0)
+        if (files.Count == 0)
         {
             result = new List<IFile>();
         }
@@ -237,8 +232,7 @@ internal static class Converter
         }
 
         var convertedIpAddress = Utilities.ConvertForPrefix(ipAddress);
-        GenericMessage result = new GenericMessage(string.Format(Properties.Resources.ModuleNameSimulationService, convertedIpAddress), message.Text, Convert(message.Target), Convert(message.Severity));
-        return result;
+        return new GenericMessage(string.Format(Properties.Resources.ModuleNameSimulationService, convertedIpAddress), message.Text, Convert(message.Target), Convert(message.Severity));
     }
 
     /// <summary>
@@ -261,8 +255,7 @@ internal static class Converter
     private static Guid ConvertToGuid(string id)
     {
         var success = Guid.TryParse(id, out Guid result);
-        var resultValue = success ? result : Guid.Empty;
-        return resultValue;
+        return success ? result : Guid.Empty;
     }
 
     /// <summary>
@@ -308,12 +301,11 @@ internal static class Converter
 
     private static Internal.Simulation.ApplicationProcessFeature Convert(this torneTec.Veos.Contracts.VeosKernel.ApplicationProcessFeature feature)
     {
-        Internal.Simulation.ApplicationProcessFeature result = new Internal.Simulation.ApplicationProcessFeature()
+        return new Internal.Simulation.ApplicationProcessFeature()
         {
             Key = feature.Key,
             Value = feature.Value
         };
-        return result;
     }
 
     private static Target Convert(this MessageTarget target)

@@ -45,8 +45,7 @@ internal class GrpcChannelAdapter : IDisposable
 
     public static implicit operator Grpc.Core.ChannelBase(GrpcChannelAdapter adapter)
     {
-        GrpcChannel result = adapter.channel;
-        return result;
+        return adapter.channel;
     }
 
     public void Dispose()

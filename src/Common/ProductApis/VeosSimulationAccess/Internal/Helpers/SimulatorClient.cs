@@ -125,7 +125,7 @@ internal class SimulatorClient : IDisposable
             callbacksThread.Start(streamReader);
         }
 
-        var result = new InternalConnectResult
+        return new InternalConnectResult
         {
             AccelerationFactor = Api.Simulation.Factor.FromDouble(response.Settings.AccelerationFactor),
             ConnectResult = new ConnectResult
@@ -148,8 +148,6 @@ internal class SimulatorClient : IDisposable
             StepTime = Api.Simulation.SimulationTime.FromNanoseconds(response.Settings.StepTimeInNanoseconds),
             StopTime = Api.Simulation.SimulationTime.FromNanoseconds(response.Settings.StopTimeInNanoseconds)
         };
-
-        return result;
     }
 
     /// <summary>

@@ -47,8 +47,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
 
             // A quick reachability check first avoids waiting on the gRPC connect when nothing is
             // listening.
-            var ping = Utilities.Ping(ipAddress, tcpPort);
-            if (!ping)
+            if (!Utilities.Ping(ipAddress, tcpPort))
             {
                 Utilities.LogEntry(ipAddress, $"VEOS Service is not running or not responding.");
                 return false;

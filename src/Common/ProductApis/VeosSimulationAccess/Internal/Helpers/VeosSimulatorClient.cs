@@ -175,7 +175,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
             }
             // A reply whose version text does not parse, such as "abc", is rejected even though
             // the version itself is not used afterwards.
-            if (!Version.TryParse(result.VeosKernelInfo.Version, out Version version))
+            if (!Version.TryParse(result.VeosKernelInfo.Version, out _))
             {
                 throw new ConnectionException($"Could not deteremine version of the currently running VEOS Simulator on {IpAddress}.");
             }
