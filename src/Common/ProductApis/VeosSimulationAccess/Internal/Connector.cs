@@ -271,7 +271,7 @@ internal class Connector
 
                 if (!Utilities.EqualsNearly(veosVersion, connectResult.ConnectResult.EndPoint.Version))
                 {
-                    Utilities.SendTraceMessage($"Currently, an incompatible {"VEOS Simulator"} {connectResult.ConnectResult.EndPoint.Version} is running on {ipAddress}. Retrying again in a few seconds...", ipAddress);
+                    Utilities.SendTraceMessage($"Currently, an incompatible {Constants.SimulatorName} {connectResult.ConnectResult.EndPoint.Version} is running on {ipAddress}. Retrying again in a few seconds...", ipAddress);
 
                     // After a version mismatch the interval becomes 10 s and stays there for all
                     // later attempts.

@@ -4,6 +4,7 @@
 
 namespace torneTec.Common.ProductApis.VeosSimulationAccess.Messages
 {
+    using Internal.Helpers;
     using Internal.MessageHandling;
 
     using MessageHandling;
@@ -25,8 +26,8 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Messages
             // differs. Info uses code 1.
             Severity = VeosAccessMessageSeverityType.Info;
             ModuleName = moduleName;
-            MainModuleNumber = 99;
-            SubModuleNumber = 910;
+            MainModuleNumber = Constants.MainModuleNumber;
+            SubModuleNumber = Constants.SubModuleNumber;
             MessageCode = 1;
             DialogFormat = type;
             // The text is added as a parameter rather than as a fixed message, so the receiver

@@ -1,4 +1,5 @@
 using System.Net;
+using torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers;
 using torneTec.Common.ProductApis.VeosSimulationAccess.Internal.MessageHandling;
 using torneTec.Common.ProductApis.VeosSimulationAccess.MessageHandling;
 
@@ -24,8 +25,8 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Messages
 
             // Main module, sub module and message code form the key MessageTextDatabase uses to
             // look up the text template for this message. Code 6 selects the crash-with-dump text.
-            MainModuleNumber = 99;
-            SubModuleNumber = 910;
+            MainModuleNumber = Constants.MainModuleNumber;
+            SubModuleNumber = Constants.SubModuleNumber;
             MessageCode = 6;
 
             DialogFormat = VeosAccessMessageDialogFormatType.LogView;

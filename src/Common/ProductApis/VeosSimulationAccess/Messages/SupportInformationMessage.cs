@@ -1,4 +1,5 @@
 using System.Net;
+using torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers;
 using torneTec.Common.ProductApis.VeosSimulationAccess.Internal.MessageHandling;
 using torneTec.Common.ProductApis.VeosSimulationAccess.MessageHandling;
 
@@ -21,8 +22,8 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Messages
 
             // Uses the same main and sub module numbers as the crash message. Only message code 7
             // tells the two templates apart.
-            MainModuleNumber = 99;
-            SubModuleNumber = 910;
+            MainModuleNumber = Constants.MainModuleNumber;
+            SubModuleNumber = Constants.SubModuleNumber;
             MessageCode = 7;
 
             DialogFormat = VeosAccessMessageDialogFormatType.LogFile;

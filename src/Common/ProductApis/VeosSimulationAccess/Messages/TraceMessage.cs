@@ -4,6 +4,7 @@
 
 namespace torneTec.Common.ProductApis.VeosSimulationAccess.Messages
 {
+    using Internal.Helpers;
     using Internal.MessageHandling;
 
     using MessageHandling;
@@ -25,8 +26,8 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Messages
             // codes distinct across severities.
             Severity = VeosAccessMessageSeverityType.Trace;
             ModuleName = moduleName;
-            MainModuleNumber = 99;
-            SubModuleNumber = 910;
+            MainModuleNumber = Constants.MainModuleNumber;
+            SubModuleNumber = Constants.SubModuleNumber;
             MessageCode = 4;
             DialogFormat = type;
             // The text is added as a parameter rather than as a fixed message, so the receiver

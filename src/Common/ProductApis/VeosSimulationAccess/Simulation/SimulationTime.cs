@@ -54,7 +54,7 @@ public readonly struct SimulationTime : IComparable, IComparable<SimulationTime>
     /// <summary>
     /// Gets the simulation time in seconds.
     /// </summary>
-    public double TotalSeconds => TotalNanoseconds / (double)1000000000;
+    public double TotalSeconds => TotalNanoseconds / (double)SimulationTimeUnit.S;
 
     /// <summary>
     /// Gets the simulation time in nanoseconds.
@@ -101,9 +101,9 @@ public readonly struct SimulationTime : IComparable, IComparable<SimulationTime>
             ? throw new ArgumentOutOfRangeException(nameof(seconds), seconds, "Negative value is not allowed.")
             : seconds == double.PositiveInfinity
             ? MaxTime
-            : seconds > (long.MaxValue / (double)1000000000)
+            : seconds > (long.MaxValue / (double)SimulationTimeUnit.S)
             ? throw new ArgumentOutOfRangeException(nameof(seconds), seconds, "Simulation time exceeds maximum.")
-            : new SimulationTime((long)((seconds * 1000000000) + 0.5));
+            : new SimulationTime((long)((seconds * (long)SimulationTimeUnit.S) + 0.5));
     }
 
     /// <summary>
@@ -290,7 +290,7 @@ public readonly struct SimulationTime : IComparable, IComparable<SimulationTime>
         // written, so TryParse reads the text back as seconds.
         return this.IsMaxTime
             ? "Infinity"
-            : string.Format(CultureInfo.InvariantCulture, "{0}{1:#.#########}", TotalNanoseconds / 1000000000, TotalNanoseconds % 1000000000 / (double)1000000000);
+            : string.Format(CultureInfo.InvariantCulture, "{0}{1:#.#########}", TotalNanoseconds / (long)SimulationTimeUnit.S, TotalNanoseconds % (long)SimulationTimeUnit.S / (double)SimulationTimeUnit.S);
     }
 
     /// <summary>

@@ -32,10 +32,10 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
                 nanoseconds = -nanoseconds;
             }
 
-            sb.Append(nanoseconds / 1_000_000_000L);
+            sb.Append(nanoseconds / (long)SimulationTimeUnit.S);
             // The format drops a zero fraction and the leading zero, so 0.25 appends ".25" after
             // the whole seconds.
-            sb.AppendFormat(CultureInfo.InvariantCulture, "{0:#.#########}", (nanoseconds % 1_000_000_000L) / 1e9);
+            sb.AppendFormat(CultureInfo.InvariantCulture, "{0:#.#########}", (nanoseconds % (long)SimulationTimeUnit.S) / (double)SimulationTimeUnit.S);
             return sb.ToString();
         }
 
@@ -66,7 +66,7 @@ namespace torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers
             }
 
             // A bare number is read as seconds, e.g. "2" gives 2000000000.
-            return EvaluateNumber(input, 0, 1_000_000_000L, propertyName);
+            return EvaluateNumber(input, 0, (long)SimulationTimeUnit.S, propertyName);
         }
 
         private static long EvaluateNumber(string input, int unitLength, long factor, string propertyName)

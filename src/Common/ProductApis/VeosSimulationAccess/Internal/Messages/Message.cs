@@ -1,3 +1,4 @@
+using torneTec.Common.ProductApis.VeosSimulationAccess.Internal.Helpers;
 using torneTec.Common.ProductApis.VeosSimulationAccess.Messages;
 
 using IMessage = torneTec.Common.ProductApis.VeosSimulationAccess.Messages.IMessage;
@@ -28,7 +29,7 @@ internal class Message : IMessage
 
     public IReadOnlyList<IMessage> Children => this.children;
 
-    public int MainModuleNumber => 99;
+    public int MainModuleNumber => Constants.MainModuleNumber;
 
     public int MessageCode { get; set; }
 
@@ -40,7 +41,7 @@ internal class Message : IMessage
 
     public Severity Severity { get; protected init; }
 
-    public int SubModuleNumber => 910;
+    public int SubModuleNumber => Constants.SubModuleNumber;
 
     public Target Target { get; protected init; }
 
