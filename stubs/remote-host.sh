@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Stand-in for the VEOS Simulator (a host program not rebuilt here): a "remote" host for the
-# remote jobs. The library treats every loopback address as local, so this runs the stand-in that
+# remote calls. The library treats every loopback address as local, so this runs the stand-in that
 # answers the library's calls inside the network namespace veosremote, reached over a veth pair:
 # host side 198.18.0.1/24, namespace side 198.18.0.2/24 (the address tests use). It does not answer
 # discovery: the library also multicasts from 198.18.0.1, and a scan is to find the local one only.

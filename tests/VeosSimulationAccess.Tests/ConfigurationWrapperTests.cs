@@ -4,7 +4,7 @@ using Xunit;
 
 namespace VeosSimulationAccess.Tests;
 
-/// <summary>Job 16: client settings read from the environment, with their fallbacks.</summary>
+/// <summary>Client settings read from the environment, with their fallbacks.</summary>
 public class ConfigurationWrapperTests
 {
     private static ConfigurationWrapper ReadWith(string key, string value)

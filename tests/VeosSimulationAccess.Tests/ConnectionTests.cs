@@ -9,7 +9,7 @@ using SimulationState = torneTec.Common.ProductApis.VeosSimulationAccess.Simulat
 
 namespace VeosSimulationAccess.Tests;
 
-/// <summary>Jobs 5 to 8: connecting, disconnecting and surviving a lost connection.</summary>
+/// <summary>Connecting, disconnecting and surviving a lost connection.</summary>
 public class ConnectionTests
 {
     [Fact]

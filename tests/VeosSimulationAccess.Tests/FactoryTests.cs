@@ -11,7 +11,7 @@ using static VeosSimulationAccess.Tests.StandIn;
 
 namespace VeosSimulationAccess.Tests;
 
-/// <summary>Jobs 1 to 4 and 13: what the factory offers before and beside a connection.</summary>
+/// <summary>What the factory offers before and beside a connection.</summary>
 public class FactoryTests
 {
     private static readonly Version OtherVersion = new(9, 9);

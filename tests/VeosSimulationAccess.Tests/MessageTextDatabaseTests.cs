@@ -5,7 +5,7 @@ using Xunit;
 
 namespace VeosSimulationAccess.Tests;
 
-/// <summary>Job 15: message texts of module 99/910 from the message resource file.</summary>
+/// <summary>Message texts of module 99/910 from the message resource file.</summary>
 public class MessageTextDatabaseTests
 {
     [Fact]

@@ -10,7 +10,7 @@ using CallOptions = torneTec.Common.ProductApis.VeosSimulationAccess.CallOptions
 
 namespace VeosSimulationAccess.Tests;
 
-/// <summary>The rules the jobs rest on: error texts of guarded calls, message conversion and end point order.</summary>
+/// <summary>The rules the library rests on: error texts of guarded calls, message conversion and end point order.</summary>
 public class RuleTests
 {
     private static string MessageOfGuarded(Exception exception)

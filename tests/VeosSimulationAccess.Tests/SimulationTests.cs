@@ -9,7 +9,7 @@ using static VeosSimulationAccess.Tests.StandIn;
 
 namespace VeosSimulationAccess.Tests;
 
-/// <summary>Jobs 9 to 12: preloading and running an application, its settings and its log file.</summary>
+/// <summary>Preloading and running an application, its settings and its log file.</summary>
 public class SimulationTests
 {
     [Fact]

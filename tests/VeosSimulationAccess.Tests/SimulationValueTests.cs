@@ -3,7 +3,7 @@ using Xunit;
 
 namespace VeosSimulationAccess.Tests;
 
-/// <summary>Job 14: simulation time and factor values as a caller writes them.</summary>
+/// <summary>Simulation time and factor values as a caller writes them.</summary>
 public class SimulationValueTests
 {
     [Fact]
