@@ -15,12 +15,12 @@ internal sealed class VeosAccess : IVeosAccess
 {
     // ReSharper disable once PrivateFieldCanBeConvertedToLocalVariable
     private readonly Connector connector;
+    private readonly Simulation.Simulation simulation;
 
     /// <summary>
     /// Serializes connect, disconnect, connection loss and reestablishment, so state changes and
     /// events for one instance never interleave.
     /// </summary>
-    private readonly Simulation.Simulation simulation;
     private readonly object lockObject = new();
 
     /// <summary>

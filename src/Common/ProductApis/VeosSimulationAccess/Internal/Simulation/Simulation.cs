@@ -684,7 +684,7 @@ internal sealed class Simulation : ISimulation
             return false;
         }
 
-        // Only a concrete ExecutableApplication carries a Hash; any other IExecutableApplication
+        // Only the library's own ExecutableApplication is checked; any other IExecutableApplication
         // implementation falls through to false above.
         return VerifyHashForFileReference(executableApplication.Hash, osaFilePath);
     }
