@@ -45,7 +45,7 @@ namespace VeosSimulatorStandIn
 
         public static Options Parse(string[] args)
         {
-            var o = new Options();
+            var options = new Options();
             for (var i = 0; i < args.Length; i++)
             {
                 var (name, value) = args[i].Contains('=')
@@ -53,18 +53,18 @@ namespace VeosSimulatorStandIn
                     : (args[i], i + 1 < args.Length ? args[++i] : "");
                 switch (name)
                 {
-                    case "--address": o.Address = IPAddress.Parse(value); break;
-                    case "--service-port": o.ServicePort = int.Parse(value); break;
-                    case "--simulator-port": o.SimulatorPort = int.Parse(value); break;
-                    case "--version": o.Version = value; break;
-                    case "--root": o.Root = Path.GetFullPath(value); break;
-                    case "--remote-access": o.RemoteAccess = bool.Parse(value); break;
-                    case "--executable": o.ExecutablePath = value; break;
-                    case "--discovery": o.Discovery = bool.Parse(value); break;
+                    case "--address": options.Address = IPAddress.Parse(value); break;
+                    case "--service-port": options.ServicePort = int.Parse(value); break;
+                    case "--simulator-port": options.SimulatorPort = int.Parse(value); break;
+                    case "--version": options.Version = value; break;
+                    case "--root": options.Root = Path.GetFullPath(value); break;
+                    case "--remote-access": options.RemoteAccess = bool.Parse(value); break;
+                    case "--executable": options.ExecutablePath = value; break;
+                    case "--discovery": options.Discovery = bool.Parse(value); break;
                     default: throw new ArgumentException($"Unknown option {name}.");
                 }
             }
-            return o;
+            return options;
         }
 
         public SimulatorInfo ServiceInfo() => new()
@@ -77,13 +77,13 @@ namespace VeosSimulatorStandIn
     internal static class Hosting
     {
         // A plain Kestrel host speaking HTTP/2 without TLS on one address and port.
-        public static WebApplication Build(Options o, int port, Action<IServiceCollection> services)
+        public static WebApplication Build(Options options, int port, Action<IServiceCollection> services)
         {
             var builder = WebApplication.CreateSlimBuilder(new WebApplicationOptions { ContentRootPath = AppContext.BaseDirectory });
             builder.Logging.SetMinimumLevel(LogLevel.Warning);
-            builder.WebHost.ConfigureKestrel(k => k.Listen(o.Address, port, l => l.Protocols = HttpProtocols.Http2));
+            builder.WebHost.ConfigureKestrel(k => k.Listen(options.Address, port, l => l.Protocols = HttpProtocols.Http2));
             builder.Services.AddGrpc();
-            builder.Services.AddSingleton(o);
+            builder.Services.AddSingleton(options);
             services(builder.Services);
             return builder.Build();
         }
@@ -91,7 +91,7 @@ namespace VeosSimulatorStandIn
 
     // The kernel runs in a web application of its own, so it can be stopped (Shutdown,
     // ShutdownSimulator) and started again (RequestSimulator) while the service keeps running.
-    internal sealed class KernelHost(Options o)
+    internal sealed class KernelHost(Options options)
     {
         private readonly SemaphoreSlim gate = new(1, 1);
         private WebApplication? app;
@@ -106,11 +106,11 @@ namespace VeosSimulatorStandIn
             try
             {
                 if (app != null) return false;
-                var sim = new Simulator(o);
-                var a = Hosting.Build(o, o.SimulatorPort, s => s.AddSingleton(sim).AddSingleton(this));
-                a.MapGrpcService<KernelService>();
-                await a.StartAsync();
-                (app, simulator) = (a, sim);
+                var sim = new Simulator(options);
+                var kernelApp = Hosting.Build(options, options.SimulatorPort, s => s.AddSingleton(sim).AddSingleton(this));
+                kernelApp.MapGrpcService<KernelService>();
+                await kernelApp.StartAsync();
+                (app, simulator) = (kernelApp, sim);
                 return true;
             }
             finally { gate.Release(); }
@@ -138,24 +138,24 @@ namespace VeosSimulatorStandIn
     {
         private static readonly IPAddress Group = IPAddress.Parse("239.255.255.250");
 
-        public static async Task RunAsync(Options o, CancellationToken token)
+        public static async Task RunAsync(Options options, CancellationToken token)
         {
             try
             {
                 using var listener = new UdpClient(AddressFamily.InterNetwork);
                 listener.Client.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                 // On Linux, binding the group address receives only datagrams for the group.
-                listener.Client.Bind(new IPEndPoint(OperatingSystem.IsLinux() ? Group : IPAddress.Any, o.ServicePort));
-                if (o.Address.Equals(IPAddress.Any)) listener.JoinMulticastGroup(Group);
-                else listener.JoinMulticastGroup(Group, o.Address);
-                using var sender = new UdpClient(new IPEndPoint(o.Address, 0));
+                listener.Client.Bind(new IPEndPoint(OperatingSystem.IsLinux() ? Group : IPAddress.Any, options.ServicePort));
+                if (options.Address.Equals(IPAddress.Any)) listener.JoinMulticastGroup(Group);
+                else listener.JoinMulticastGroup(Group, options.Address);
+                using var sender = new UdpClient(new IPEndPoint(options.Address, 0));
                 while (!token.IsCancellationRequested)
                 {
                     var received = await listener.ReceiveAsync(token);
                     try
                     {
                         _ = BroadcastRequest.Parser.ParseFrom(received.Buffer);
-                        var answer = new BroadcastResponse { SimulatorInfos = { o.ServiceInfo() } }.ToByteArray();
+                        var answer = new BroadcastResponse { SimulatorInfos = { options.ServiceInfo() } }.ToByteArray();
                         await sender.SendAsync(answer, received.RemoteEndPoint, token);
                     }
                     catch (Exception e) when (e is InvalidProtocolBufferException or SocketException)

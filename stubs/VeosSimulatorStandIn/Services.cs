@@ -70,22 +70,22 @@ internal sealed class KernelService(Simulator sim, KernelHost host) : Kernel.Veo
         return sim.PreLoad(path, bytes.ToArray());
     }
 
-    public override Task<Kernel.LoadResponse> Load(Kernel.LoadRequest r, ServerCallContext c)
+    public override Task<Kernel.LoadResponse> Load(Kernel.LoadRequest request, ServerCallContext context)
         => Reply(sim.Load(), (f, t, s) => new Kernel.LoadResponse { Fault = f, SimulationTimeInNanoseconds = t, StateChanged = s });
 
-    public override Task<Kernel.UnloadResponse> Unload(Kernel.UnloadRequest r, ServerCallContext c)
+    public override Task<Kernel.UnloadResponse> Unload(Kernel.UnloadRequest request, ServerCallContext context)
         => Reply(sim.Unload(), (f, t, s) => new Kernel.UnloadResponse { Fault = f, SimulationTimeInNanoseconds = t, StateChanged = s });
 
-    public override Task<Kernel.StartResponse> Start(Kernel.StartRequest r, ServerCallContext c)
+    public override Task<Kernel.StartResponse> Start(Kernel.StartRequest request, ServerCallContext context)
         => Reply(sim.Start(), (f, t, s) => new Kernel.StartResponse { Fault = f, SimulationTimeInNanoseconds = t, StateChanged = s });
 
-    public override Task<Kernel.StopResponse> Stop(Kernel.StopRequest r, ServerCallContext c)
+    public override Task<Kernel.StopResponse> Stop(Kernel.StopRequest request, ServerCallContext context)
         => Reply(sim.Stop(), (f, t, s) => new Kernel.StopResponse { Fault = f, SimulationTimeInNanoseconds = t, StateChanged = s });
 
-    public override Task<Kernel.PauseResponse> Pause(Kernel.PauseRequest r, ServerCallContext c)
+    public override Task<Kernel.PauseResponse> Pause(Kernel.PauseRequest request, ServerCallContext context)
         => Reply(sim.Pause(), (f, t, s) => new Kernel.PauseResponse { Fault = f, SimulationTimeInNanoseconds = t, StateChanged = s });
 
-    public override Task<Kernel.StepResponse> Step(Kernel.StepRequest r, ServerCallContext c)
+    public override Task<Kernel.StepResponse> Step(Kernel.StepRequest request, ServerCallContext context)
         => Reply(sim.Step(), (f, t, s) => new Kernel.StepResponse { Fault = f, SimulationTimeInNanoseconds = t, StateChanged = s });
 
     public override Task<Kernel.SetSimulationSettingResponse> SetSimulationSetting(Kernel.SetSimulationSettingRequest request,
@@ -100,12 +100,12 @@ internal sealed class KernelService(Simulator sim, KernelHost host) : Kernel.Veo
         => Task.FromResult(create(result.Item1, result.Item2, result.Item3));
 }
 
-internal sealed class ConnectionService(Options o, KernelHost host) : VeosConnectionService.VeosConnectionServiceBase
+internal sealed class ConnectionService(Options options, KernelHost host) : VeosConnectionService.VeosConnectionServiceBase
 {
     public override async Task GetSimulatorInfo(GetSimulatorInfoRequest request,
         IServerStreamWriter<GetSimulatorInfoStreamResponse> responseStream, ServerCallContext context)
     {
-        await Write(responseStream, context, new() { Response = new() { Fault = CheckVersion(request.Version), SimulatorInfo = o.ServiceInfo() } });
+        await Write(responseStream, context, new() { Response = new() { Fault = CheckVersion(request.Version), SimulatorInfo = options.ServiceInfo() } });
     }
 
     public override async Task RequestSimulator(RequestSimulatorRequest request,
@@ -114,11 +114,11 @@ internal sealed class ConnectionService(Options o, KernelHost host) : VeosConnec
         var fault = CheckVersion(request.Version);
         if (fault.Kind == FaultKind.Ok && await host.StartAsync())
         {
-            await Write(responseStream, context, new() { Message = Info($"VEOS Simulator {o.Version} started.") });
+            await Write(responseStream, context, new() { Message = Info($"VEOS Simulator {options.Version} started.") });
         }
         await Write(responseStream, context, new()
         {
-            Response = new() { Fault = fault, Port = o.SimulatorPort, Status = RequestSimulatorResponseStatus.Completed }
+            Response = new() { Fault = fault, Port = options.SimulatorPort, Status = RequestSimulatorResponseStatus.Completed }
         });
     }
 
@@ -127,7 +127,7 @@ internal sealed class ConnectionService(Options o, KernelHost host) : VeosConnec
     {
         if (host.IsRunning)
         {
-            await Write(responseStream, context, new() { Message = Info($"Stopping VEOS Simulator {o.Version}.") });
+            await Write(responseStream, context, new() { Message = Info($"Stopping VEOS Simulator {options.Version}.") });
             await host.StopAsync();
         }
         await Write(responseStream, context, new() { Response = new() { Fault = new() { Kind = FaultKind.Ok } } });
@@ -148,11 +148,11 @@ internal sealed class ConnectionService(Options o, KernelHost host) : VeosConnec
     // Only major.minor has to match.
     private Fault CheckVersion(string requested)
     {
-        var ok = Version.TryParse(requested, out var r) && Version.TryParse(o.Version, out var mine)
-                 && r.Major == mine.Major && r.Minor == mine.Minor;
+        var ok = Version.TryParse(requested, out var requestedVersion) && Version.TryParse(options.Version, out var mine)
+                 && requestedVersion.Major == mine.Major && requestedVersion.Minor == mine.Minor;
         return ok
             ? new Fault { Kind = FaultKind.Ok }
-            : new Fault { Kind = FaultKind.Error, Message = $"VEOS Simulator {requested} is not available; this host has {o.Version}." };
+            : new Fault { Kind = FaultKind.Error, Message = $"VEOS Simulator {requested} is not available; this host has {options.Version}." };
     }
 
     private static Message Info(string text)

@@ -14,7 +14,7 @@ using Setting = torneTec.Veos.Contracts.VeosKernel.SimulationSetting.SettingOneo
 
 namespace VeosSimulatorStandIn;
 
-internal sealed class Simulator(Options o)
+internal sealed class Simulator(Options options)
 {
     internal sealed record Subscriber(Channel<Event> Channel, bool Periodic);
 
@@ -37,7 +37,7 @@ internal sealed class Simulator(Options o)
 
     public static Fault Ok() => new() { Kind = FaultKind.Ok };
 
-    public SimulatorInfo Info => new() { HostName = o.HostName, RootDirectoryPath = o.Root, Version = o.Version };
+    public SimulatorInfo Info => new() { HostName = options.HostName, RootDirectoryPath = options.Root, Version = options.Version };
 
     private Duration Elapsed => Duration.FromTimeSpan(sinceStart.Elapsed);
 
@@ -320,10 +320,10 @@ internal sealed class Simulator(Options o)
     private File WriteLogFile()
     {
         var relative = $"/Logs/{app!.Name}_{DateTime.Now:yyyyMMdd_HHmmss_fff}.log";
-        var full = Path.Combine(o.Root, relative.TrimStart('/'));
+        var full = Path.Combine(options.Root, relative.TrimStart('/'));
         Directory.CreateDirectory(Path.GetDirectoryName(full)!);
         System.IO.File.WriteAllText(full,
-            $"{DateTime.Now:O} {ModuleName} {o.Version} stand-in: loaded {app.FilePath} ({app.ApplicationProcesses.Count} application processes).{Environment.NewLine}");
+            $"{DateTime.Now:O} {ModuleName} {options.Version} stand-in: loaded {app.FilePath} ({app.ApplicationProcesses.Count} application processes).{Environment.NewLine}");
         return new File { Kind = FileKind.LogFile, Protocol = Protocol.Ftp, Port = 21, FullServerFilePath = full, RelativeServerFilePath = relative };
     }
 
